@@ -1,0 +1,689 @@
+using BelmeRix.Properties;
+using Abot.Core;
+using Abot.Crawler;
+using Abot.Poco;
+using log4net.Config;
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Diagnostics.CodeAnalysis;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using System.IO.Compression;
+using System.Linq;
+using System.Management;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using log4net;
+using log4net.Appender;
+using Microsoft.Win32;
+
+namespace BelmeRix
+{
+    public partial class WebPhoneExtracter : Form
+    {
+        #region Working Methods
+
+        private void DoWork(List<string> urlList, bool isSearchEngineEmailCrawling, IWebCrawler crawler, int searchTab)
+        {
+            XmlConfigurator.Configure();
+            if (searchTab == 1 && ht == 1)
+            {
+                hh.IsSameDomain(ht); //fetch records from google search URL will be crawl same domain URL
+
+                //Add same domain URL condition
+                List<string> _liDomain = new List<string>();
+                List<string> _lstinvalidURL = new List<string>();
+                string _strDomainURL;
+
+                foreach (string _strurl in urlList)
+                {
+                    try
+                    {
+                        _strDomainURL = new Uri(_strurl).Host.ToLower();
+                        _liDomain.Add(_strDomainURL);
+                    }
+                    catch (Exception e)
+                    {
+                        MessageBox.Show("Invalid URL:"
+                                        + _strurl + " Exception " + e.Message);
+                        _lstinvalidURL.Add(_strurl);
+                    }
+                }
+                if (_liDomain.Count > 0)
+                    hh.SameSiteDomainList(_liDomain);
+                if (_lstinvalidURL.Count > 0)
+                {
+                    foreach (string _strInvalid in _lstinvalidURL)
+                    {
+                        urlList.Remove(_strInvalid);
+                    }
+                }
+            }
+            else
+            {
+                hh.IsSameDomain(0);//fetch records from searched,exclude,include url will be crawl same domain and subdomain URLs.
+            }
+
+            Uri uriForCrawler = ChkAndGetUrlForCrawler(urlList[urlList.Count - 1]);
+            urlList.RemoveAt(urlList.Count - 1);
+            hh.AddLinksToCrawl(urlList);
+
+            #region Exclude List
+
+            if (hf.SkipUrlParsing != null)
+            {
+                var arrSkipUrl = Regex.Replace(hf.SkipUrlParsing.ToLower(), @"\t|\n|\r", "\r")
+               .Split('\r');
+                var lstSkipUrl = hx = arrSkipUrl.Select(x => x.ToLower())
+               .Where(x => (!string.IsNullOrEmpty(x) && x != Environment.NewLine)).ToList();
+                if (lstSkipUrl.Any())
+                {
+                    hh.FilterURLList(lstSkipUrl);
+                }
+            }
+
+            #endregion Exclude List
+
+            #region Include List
+
+            if (hf.OnlyParseUrlHaving != null)
+            {
+                var arrInUrl = Regex.Replace(hf.OnlyParseUrlHaving.ToLower(), @"\t|\n|\r", "\r")
+               .Split('\r');
+                var lstIncludeUrl =
+                    arrInUrl.Select(x => x.ToLower())
+                        .Where(x => (!string.IsNullOrEmpty(x) && x != Environment.NewLine)).ToList();
+                if (lstIncludeUrl.Any())
+                {
+                    hh.FilterPageURLMustHaveList(lstIncludeUrl);
+                }
+            }
+
+            #endregion Include List
+
+            if (!string.IsNullOrEmpty(hf._strTopLevelDomains))
+            {
+                hh.TopLevelDomainsToCrawl(hf._strTopLevelDomains);
+            }
+
+            hh.SetSearchEngineEmailCrawling(isSearchEngineEmailCrawling);
+
+            hh.PageCrawlStartingAsync += crawler_PageCrawlStartingAsync;
+
+            hh.PageCrawlCompletedAsync += ll;
+
+            hh.PageCrawlDisallowedAsync += ln;
+
+            hh.PageLinksCrawlDisallowedAsync += lm;
+
+            hh.ELinksHisotry += lo;
+
+            hh.ESearchComplete += ESearchComplete;
+
+            hh.MyBackupLinksOnStop += lp;
+
+            hh.Crawl(uriForCrawler);
+
+            hh.StopCrawler();
+            ku(true);
+            he.changeTextOnDesign();
+        }
+
+        private static void ESearchComplete(object sender, SearchComplete e)
+        {
+            ja = true;
+        }
+
+        private void changeTextOnDesign()
+        {
+            try
+            {
+                if (!B90AA)
+                {
+                    nr();
+                }
+                B90AA = true;
+                ku(true);
+
+                hi = 0;
+                cv.Invoke(new MethodInvoker(() =>
+                {
+                    fd.Invoke(
+                            new MethodInvoker(() => {
+                                if (hh != null)
+                                {
+                                    fd.Text = hh.UrlInQueque() + "";
+                                }
+                            }));
+
+                    ki(false);
+                    foreach (Control c in fy.Controls)
+                    {
+                        c.Enabled = true;
+                    }
+                    foreach (Control c in C20A1.Controls)
+                    {
+                        c.Enabled = true;
+                    }
+                    enableBackNextButtons(true);
+                }));
+                if (iy != null)
+                {
+                    iy.Close();
+                    iy = null;
+                }
+
+                if (iz != null)
+                {
+                    iz.Close();
+                    iz = null;
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void enableBackNextButtons(bool bEnable = true)
+        {
+            try
+            {
+                dx.Invoke(new MethodInvoker(() =>
+                {
+                    int x = tac_RecSearch.SelectedIndex;
+                    dx.Items[6].Enabled = bEnable;
+                    dx.Items[0].Enabled = x == 0;
+                    dx.Items[1].Enabled = x == 1;
+                    dx.Items[2].Enabled = x == 2;
+                    dx.Items[3].Enabled = x == 3;
+                    dx.Items[4].Enabled = x == 0;
+                    dx.Items[5].Visible = x == 1;
+                    cmdVisitURL.Visible = (x != 1 && x != 4);
+                    cmdSave.Visible = (x != 1 && x != 4);
+                    cmdResume.Visible = ((x == 2 || x == 3) && x != 4) || x == 5;
+                }));
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void ResumeThreadComplete()
+        {
+            int elapsedMs = 0;
+            ki(false);
+
+            while (ja == false)
+            {
+                System.Threading.Thread.Sleep(100);
+                elapsedMs = elapsedMs + 100;
+
+                if (elapsedMs > 90000)
+                {
+                    C30A1.Invoke(
+                           new MethodInvoker(() => { C30A1.Visible = false; }));
+                    break;
+                }
+            }
+            C30A1.Invoke(
+                              new MethodInvoker(() => { C30A1.Visible = false; }));
+            he.stopcrawling();
+        }
+
+        private void stopcrawling()
+        {
+            if (!B90AA)
+            {
+                nr();
+            }
+
+            B90AA = true;
+
+            hj.Abort();
+
+            cv.Invoke(new MethodInvoker(() => { cv.Hide(); }));
+
+            hi = 0;
+            hm.Stop();
+            hn = false;
+            foreach (Control c in fy.Controls)
+            {
+                c.Invoke(new MethodInvoker(() => { c.Enabled = true; }));
+            }
+
+            foreach (Control c in C20A1.Controls)
+            {
+                Control ctl = c;
+                ctl.Invoke(new MethodInvoker(() => { ctl.Enabled = true; }));
+            }
+
+            enableBackNextButtons(true);
+            try
+            {
+                if (iy == null)
+                {
+                    return;
+                }
+                iy.Close();
+                iy = null;
+
+                if (iz == null)
+                {
+                    return;
+                }
+                iz.Close();
+                iz = null;
+            }
+            catch (Exception)
+            {
+                // ignored
+            }
+        }
+
+        private void UpdateCrawlingStatus(string link)
+        {
+            if (!ku(false))
+            {
+                return;
+            }
+
+            if (dc.InvokeRequired)
+            {
+                dc.Invoke(new MethodInvoker(() => { dc.Text = link; }));
+            }
+
+            if (fd.InvokeRequired)
+            {
+                fd.Invoke(new MethodInvoker(() => { fd.Text = hh.UrlInQueque().ToString() ?? ""; }));
+            }
+        }
+
+        private static void crawler_PageCrawlStartingAsync(object sender, PageCrawlStartingArgs e)
+        {
+            he.UpdateCrawlingStatus(e.PageToCrawl.Uri.AbsoluteUri);
+        }
+
+        public string Real(string str, int enc)
+        {
+            int index = str.Length;
+            char[] chars = str.ToCharArray();
+            while (--index >= 0)
+            {
+                chars[index] = (char)(chars[index] ^ enc);
+            }
+            return new string(chars);
+        }
+
+        public string RemoveScriptAndStyle(string HTML)
+        {
+            string pattern = "<(script|style)\\b[^>]*?>.*?</\\1>";
+            if (hf.bRemoveCSS && !hf.bRemoveJavascript)
+            {
+                pattern = "<(style)\\b[^>]*?>.*?</\\1>";
+            }
+            else if (!hf.bRemoveCSS && hf.bRemoveJavascript)
+            {
+                pattern = "<(script)\\b[^>]*?>.*?</\\1>";
+            }
+            return Regex.Replace(HTML, pattern, "", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        }
+
+        public string StripHTML(string htmlString)
+        {
+            string html = hf.bRemoveCSS || hf.bRemoveJavascript ? RemoveScriptAndStyle(htmlString) : htmlString;
+            return Regex.Replace(html, "<(.|\\n)*?>", C90A1[hf.SubstituteId]);
+        }
+
+        private string TrimSpecialCharacters(string value)
+        {
+            int start = 0;
+            int end = -1;
+            char[] chars = value.ToCharArray();
+            for (int i = 0; i < value.Length - 1; i++)
+            {
+                if (char.IsLetterOrDigit(chars[i]))
+                {
+                    break;
+                }
+                start = i + 1;
+            }
+            for (int i = value.Length - 1; i >= 0; i--)
+            {
+                if (char.IsLetterOrDigit(chars[i]))
+                {
+                    end = i;
+                    break;
+                }
+            }
+            if (end < start)
+            {
+                return string.Empty;
+            }
+            return value.Substring(start, end - start + 1);
+        }
+
+        private void AddContactToGrid(string contact, string pageTitle, string pageUrl)
+        {
+            try
+            {
+                lock (C80A1)
+                {
+                    if (ho.TryAdd(Regex.Replace(contact, "[^0-9]", ""), null))
+                    {
+                        gs.Invoke(new MethodInvoker(() =>
+                        {
+                            hl = gs.RowCount - 1;
+                            gs.Rows.Insert(hl, new object[0]);
+                            gs[0, hl].Value = Regex.Replace(contact.Trim(), "[^0-9+-]", "");
+                            gs[1, hl].Value = pageTitle.Replace(Environment.NewLine, "");
+                            gs[2, hl].Value = pageUrl.Replace(Environment.NewLine, "");
+                            if (!hr && gs.RowCount < 1000)
+                            {
+                                gs.FirstDisplayedScrollingRowIndex = gs.RowCount - 1;
+                            }
+                            else if (!hr && gs.RowCount == 1000)
+                            {
+                                gs.FirstDisplayedScrollingRowIndex = 0;
+                            }
+                            if (!hr && gs.RowCount >= ix + hf.iAutoSaveNumRecords)
+                            {
+                                nr();
+                            }
+                            if (pageUrl != "")
+                            {
+                                bool hasScheme = pageUrl.Contains("http://") || pageUrl.Contains("https://");
+                                hp.TryAdd(new Uri(hasScheme ? pageUrl : "http://" + pageUrl).Host, null);
+                            }
+                        }));
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private bool MatchesNumberList(List<string> list, string number)
+        {
+            switch (ib)
+            {
+                case 0:
+                    return list.Any(number.StartsWith);
+                case 1:
+                    return list.Any(number.EndsWith);
+                case 2:
+                    return list.Any(number.Contains);
+            }
+            return true;
+        }
+
+        private bool IsNumberInFilters(string number)
+        {
+            try
+            {
+                string value = number;
+                if (hy.Count > 0)
+                {
+                    bool matches = MatchesNumberList(hy, value);
+                    if (matches && hf.bFetchLandline && hf.bFetchMobile)
+                    {
+                        return true;
+                    }
+                    if (matches)
+                    {
+                        foreach (string part in hy)
+                        {
+                            bool removed = false;
+                            switch (ib)
+                            {
+                                case 0:
+                                    if (value.StartsWith(part))
+                                    {
+                                        value = value.Remove(0, part.Length);
+                                        removed = true;
+                                    }
+                                    break;
+
+                                case 1:
+                                    if (value.EndsWith(part))
+                                    {
+                                        value = value.Remove(value.Length - part.Length, part.Length);
+                                        removed = true;
+                                    }
+                                    break;
+
+                                case 2:
+                                    if (value.Contains(part))
+                                    {
+                                        value = value.Replace(part, "");
+                                        removed = true;
+                                    }
+                                    break;
+                            }
+                            if (removed)
+                            {
+                                break;
+                            }
+                        }
+                    }
+                }
+
+                if ((ia.Count > 0 || hz.Count > 0) && hf.bFetchLandline && hf.bFetchMobile)
+                {
+                    if (hz.Count > 0 && MatchesNumberList(hz, value))
+                    {
+                        return true;
+                    }
+                    if (ia.Count > 0)
+                    {
+                        return MatchesNumberList(ia, value);
+                    }
+                }
+
+                if (!hf.bFetchLandline && hf.bFetchMobile && hz.Count > 0)
+                {
+                    return MatchesNumberList(hz, value);
+                }
+
+                if (hf.bFetchLandline && !hf.bFetchMobile && ia.Count > 0)
+                {
+                    return MatchesNumberList(ia, value);
+                }
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+            return true;
+        }
+
+        private bool IsDateNumber(string numDate)
+        {
+            try
+            {
+                if (hf._dateRegEx.Any(dateRegx => Regex.Match(numDate, dateRegx).Success))
+                {
+                    foreach (string dateRegx in hf._dateRegEx)
+                    {
+                        MatchCollection matches = Regex.Matches(numDate, dateRegx);
+                        if (matches.Count > 0)
+                        {
+                            string[] parts = matches[0].Groups[0].Value.ToLower().Trim().Split('-');
+                            bool validYear = false;
+                            int dayState = 0;
+                            if (parts.Length == 3)
+                            {
+                                parts[0] = Regex.Replace(parts[0], "[^0-9]", "");
+                                parts[1] = Regex.Replace(parts[1], "[^0-9]", "");
+                                parts[2] = Regex.Replace(parts[2], "[^0-9]", "");
+                                if (parts[1].Length == 2)
+                                {
+                                    if (Convert.ToInt32(parts[1]) > 0 && Convert.ToInt32(parts[1]) < 32)
+                                    {
+                                        dayState = 1;
+                                    }
+                                    else
+                                    {
+                                        return false;
+                                    }
+                                }
+
+                                switch (parts[0].Length)
+                                {
+                                    case 4:
+                                        if (Convert.ToInt32(parts[0]) > 1970 && Convert.ToInt32(parts[0]) < 2028)
+                                        {
+                                            validYear = true;
+                                        }
+                                        break;
+
+                                    case 2:
+                                        if (Convert.ToInt32(parts[0]) > 0 && Convert.ToInt32(parts[0]) < 32)
+                                        {
+                                            dayState = 2;
+                                        }
+                                        break;
+                                }
+
+                                switch (parts[2].Length)
+                                {
+                                    case 4:
+                                        if (Convert.ToInt32(parts[2]) > 1970 && Convert.ToInt32(parts[2]) < 2028)
+                                        {
+                                            validYear = true;
+                                        }
+                                        break;
+
+                                    case 2:
+                                        if (Convert.ToInt32(parts[2]) > 0 && Convert.ToInt32(parts[2]) < 32)
+                                        {
+                                            dayState = 2;
+                                        }
+                                        break;
+                                }
+
+                                return dayState == 2 && validYear;
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+            return false;
+        }
+
+        #endregion Working Methods
+
+        #region Event Methods
+
+        private void btnStop_Click(object sender, EventArgs e)
+        {
+            if (!cv.Visible == true)
+                return;
+
+            if (hr)
+            {
+                iv = true;
+                if (hj.ThreadState == System.Threading.ThreadState.Running)
+                {
+                    hj.Suspend();
+                }
+            }
+
+            if (MessageBox.Show("Are you sure to stop the Phone crawler?", "Web Phone Extractor", MessageBoxButtons.YesNo) != DialogResult.Yes)
+            {
+                if (hr)
+                {
+                    iv = false;
+                    if (hj.ThreadState == System.Threading.ThreadState.Suspended)
+                    {
+                        hj.Resume();
+                    }
+                }
+                return;
+            }
+
+            if (hr)
+            {
+                iv = false;
+                gs.Invoke(new MethodInvoker(() => { gs.ScrollBars = ScrollBars.Both; }));
+                if (hj.ThreadState == System.Threading.ThreadState.Suspended)
+                {
+                    hj.Resume();
+                }
+            }
+            if (hr == false)
+            {
+                C30A1.Invoke(new MethodInvoker(() =>
+                {
+                    C30A1.Left = (C30A1.Parent.Width - C30A1.Width) / 2;
+                    C30A1.Top = (C30A1.Parent.Height - C30A1.Height) / 2;
+                    C30A1.Visible = true;
+                }));
+
+                hh.StopCrawler();
+
+                //Resume Thread
+                Thread ResumeThread = new Thread(ResumeThreadComplete);
+                ResumeThread.Start();
+                return;
+            }
+
+            ki(false);
+            stopcrawling();
+        }
+
+        private void btnPause_Click(object sender, EventArgs e)
+        {
+            switch (cz.Text)
+            {
+                case "      Resume":
+                    hj.Resume();
+                    cz.Text = "    Pause";
+                    hq = false;
+                    cz.Image = Resources.pause;
+                    break;
+
+                case "    Pause":
+                    hj.Suspend();
+                    cz.Text = "      Resume";
+                    hq = true;
+                    cz.Image = Resources.resume;
+                    break;
+            }
+        }
+
+        #endregion Event Methods
+
+        #region CrawlerHost
+
+        private static IWebCrawler CreateCrawler()
+        {
+            return new PoliteWebCrawler();
+        }
+
+        private static Uri ChkAndGetUrlForCrawler(string url)
+        {
+            if (url.Length >= 1)
+            {
+                if (string.IsNullOrWhiteSpace(url))
+                {
+                    throw new ApplicationException("Site url to crawl is as a required parameter");
+                }
+                return new Uri(url);
+            }
+            MessageBox.Show("Please enter URL", "Message");
+            return null;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,802 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using Abot.Crawler;
+
+namespace BelmeRix
+{
+    public partial class WebPhoneExtracter : Form
+    {
+        /// <summary>
+        /// Runs every extraction rule on one page or chunk of text and saves each accepted number
+        /// with the page title and address. A page is skipped when the limit is reached or hs is
+        /// set. It is also skipped when it has none of the ir words, or when its address contains
+        /// any hx entry.
+        /// </summary>
+        private void GetData(string rawContent, string url)
+        {
+            try
+            {
+                if (IsLimitReached(0))
+                {
+                    return;
+                }
+
+                // hs is set once the result limit handling below has run. After that, later calls
+                // stop here.
+                if (hs)
+                {
+                    return;
+                }
+
+                if (ir != null && ir.Count > 0 && !ir.Any(word => rawContent.Contains(word)))
+                {
+                    return;
+                }
+
+                if (!string.IsNullOrEmpty(url) && hx.Any(url.Contains))
+                {
+                    return;
+                }
+
+                string websiteurl = url;
+
+                // Search-result addresses carry the target site inside the query string. Each
+                // value between '=' and '&' is tried, and the first one that parses as an absolute
+                // URI becomes the recorded address.
+                if (url.Contains("google.com"))
+                {
+                    Regex regexObj = new Regex(@"(?<==).*?(?=&)", RegexOptions.IgnoreCase);
+                    MatchCollection matchResults = regexObj.Matches(url);
+
+                    for (int i = 0; i < matchResults.Count; i++)
+                    {
+                        try
+                        {
+                            // Values that are empty, or contain neither "http" nor a dot, cannot
+                            // be addresses and are skipped before the costlier Uri parse.
+                            if (matchResults[i].Groups[0].Value == string.Empty || !matchResults[i].Groups[0].Value.Contains("http") && !matchResults[i].Groups[0].Value.Contains("."))
+                            {
+                                continue;
+                            }
+                            // The Uri constructor throws on text it cannot parse. The empty catch
+                            // lets the loop move on to the next value.
+                            Uri uri = new Uri(matchResults[i].Groups[0].Value);
+                            if (uri.IsAbsoluteUri)
+                            {
+                                websiteurl = matchResults[i].Groups[0].Value.ToLower();
+                                break;
+                            }
+                        }
+                        catch (Exception e)
+                        {
+
+                        }
+                    }
+                }
+                // Only the first title element is used. A page without one gets an empty title,
+                // not null.
+                Regex re = new Regex(@"\<title\b[^>]*\>\s*(?<Title>[\s\S]*?)\</title\>", RegexOptions.IgnoreCase);
+                var match = re.Match(rawContent);
+                string websitetitle = match.Groups["Title"].Value;
+
+                string contentWithoutTag = hf.bRemoveHtml ? StripHTML(rawContent) : rawContent;
+
+                MatchCollection matches = Regex.Matches(contentWithoutTag, de);
+
+                foreach (Match m in matches)
+                {
+                    if (hr)
+                    {
+                        if (iv)
+                        {
+                            // Suspend stops this worker thread until another thread resumes it.
+                            Thread.CurrentThread.Suspend();
+                        }
+                        if (!CanContinue(false))
+                        {
+                            return;
+                        }
+                    }
+
+                    // Only digits, '+', '.', space, ',' and '-' are kept. For example "Tel: +1 555
+                    // 123-4567" becomes "+1 555 123-4567", with 11 digits, 2 spaces and 1 dash.
+                    // Each separator count is checked against its own limit below.
+                    string phone = Regex.Replace(m.Groups[0].Value.ToLower().Trim(), @"[^0-9+. ,-]", "");
+
+                    if (Regex.Matches(phone, "[-]").Count > hf.Dashes ||
+                        Regex.Matches(phone, "[.]").Count > hf.Dots ||
+                        Regex.Matches(phone, "[ ]").Count > hf.Spaces ||
+                        Regex.Matches(phone, ",").Count > hf.Commas
+                       )
+                        continue;
+
+                    var c = phone.Count(Char.IsDigit);
+
+                    if (c < hu)
+                    {
+                        continue;
+                    }
+
+                    // The match holds more digits than one number may have, so it is split into
+                    // smaller digit groups, and each group goes through the same checks.
+                    if (phone.Count(Char.IsDigit) > hv)
+                    {
+                        List<Match> morematches = Regex.Matches(m.Groups[0].Value.Trim(), @"([+(]?\d+[)]?)([-/.\s]?\d+)+").Cast<Match>().ToList();
+
+                        for (int mc = 0; mc < morematches.Count; mc++)
+                        {
+                            phone = Regex.Replace(morematches[mc].Groups[0].Value.ToLower().Trim(), "[^0-9., +-]", "");
+                            c = phone.Count(Char.IsDigit);
+
+                            // A group still outside the digit range is cut on a separator, but
+                            // only one that occurs exactly once. They are tried in the order dash,
+                            // comma, dot, space. A group with no such separator is dropped.
+                            if (c < hu ||
+                                c > hv
+                            )
+                            {
+                                char splitChar;
+
+                                if (Regex.Matches(phone, "-").Count == 1)
+                                {
+                                    splitChar = '-';
+                                }
+                                else if (Regex.Matches(phone, ",").Count == 1)
+                                {
+                                    splitChar = ',';
+                                }
+                                else if (Regex.Matches(phone, "[.]").Count == 1)
+                                {
+                                    splitChar = '.';
+                                }
+                                else if (Regex.Matches(phone, "[ ]").Count == 1)
+                                {
+                                    splitChar = ' ';
+                                }
+                                else
+                                    continue;
+
+                                var splitPhones = phone.Split(splitChar);
+                                // Pieces holding any C50A1 word, compared without case, are
+                                // dropped, and pieces must match the BCAAA pattern. These run
+                                // before the date and B60AA checks, as in the other two branches.
+                                foreach (string splitPhone in splitPhones.Where(
+                                                                    (splitPhone) => C50A1 == null || !C50A1.Any(w => splitPhone.ToLower().Contains(w.ToLower()))
+                                                )
+                                            .Where(
+                                                    splitPhone => Regex.Match(splitPhone, BCAAA).Success
+                                              )
+                                    )
+                                {
+                                    // Date-shaped text is rejected only when at least one date
+                                    // pattern is set up.
+                                    if (hf._dateRegEx.Any() && ContainDateRegEx(splitPhone))
+                                        continue;
+
+                                    if (B60AA.Count > 0 && !Regex.Match(splitPhone, @"([+(]?\d{0,2}[)]?)").Success && !B60AA.Any((r) => Regex.Match(splitPhone, r).Success))
+                                       continue;
+
+                                    if (splitPhone.Count(Char.IsDigit) <= hv)
+                                    {
+                                        // A number is saved when none of the ia, hz and hy lists
+                                        // has entries, or when isURLWORDS accepts it.
+                                        if ((ia.Count <= 0 && hz.Count <= 0 && hy.Count <= 0) || isURLWORDS(splitPhone))
+                                            SavePhoneNumber(Regex.Replace(phone.Trim(), @"[^0-9+-]", ""), websitetitle, websiteurl);
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                if (C50A1 != null && C50A1.Any(w => morematches[mc].Groups[0].Value.ToLower().Contains(w.ToLower())))
+                                {
+                                    continue;
+                                }
+
+                                if (Regex.Match(morematches[mc].Groups[0].Value, BCAAA).Success)
+                                {
+                                    if (hf._dateRegEx.Any() && ContainDateRegEx(morematches[mc].Groups[0].Value))
+                                        continue;
+
+                                    if (B60AA.Count > 0 && !Regex.Match(phone, @"([+(]?\d{0,2}[)]?)").Success && !B60AA.Any((r) => Regex.Match(phone, r).Success))
+                                       continue;
+
+                                    if (phone.Count(Char.IsDigit) <= hv)
+                                    {
+                                        if ((ia.Count <= 0 && hz.Count <= 0 && hy.Count <= 0) || isURLWORDS(phone))
+                                            SavePhoneNumber(Regex.Replace(phone.Trim(), @"[^0-9+-]", ""), websitetitle, websiteurl);
+                                    }
+                                }
+                            }
+                        }
+
+                    }
+                    else
+                    {
+                        if (C50A1 != null && C50A1.Any(w => m.Groups[0].Value.ToLower().Contains(w.ToLower())))
+                        {
+                            continue;
+                        }
+
+                        if (Regex.Match(m.Groups[0].Value, BCAAA).Success)
+                        {
+                            if (hf._dateRegEx.Any() && ContainDateRegEx(m.Groups[0].Value))
+                                continue;
+
+                            if (B60AA.Count > 0 && !Regex.Match(phone, @"([+(]?\d{0,2}[)]?)").Success && !B60AA.Any((r) => Regex.Match(phone, r).Success))
+                               continue;
+
+                            if (phone.Count(Char.IsDigit) <= hv)
+                            {
+                                if ((ia.Count <= 0 && hz.Count <= 0 && hy.Count <= 0) || isURLWORDS(phone))
+                                    SavePhoneNumber(Regex.Replace(phone.Trim(), @"[^0-9+-]", ""), websitetitle, websiteurl);
+                            }
+                        }
+                    }
+                }
+
+                // The counters are updated through gs.Invoke because this method runs off the UI
+                // thread. Checking fc.InvokeRequired skips the update when already on the UI
+                // thread.
+                hi += 1;
+                if (fc.InvokeRequired)
+                {
+                    gs.Invoke((MethodInvoker)delegate
+                    {
+                        fc.Text = "" + hi;
+                    });
+                }
+                if (fc.InvokeRequired)
+                {
+                    gs.Invoke((MethodInvoker)delegate
+                    {
+                        fb.Text = "" + (gs.RowCount - 1);
+                    });
+                }
+                if (fc.InvokeRequired)
+                {
+                    gs.Invoke((MethodInvoker)delegate
+                    {
+                        fa.Text = "" + hp.Count;
+                    });
+                }
+                if (hr)
+                    return;
+                // When cu equals BDAAA the row limit never applies.
+                if (cu == BDAAA)
+                    return;
+                if (gs.RowCount <= dg)
+                    return;
+
+                // The lock and the it flag make the limit handling run only once, even when
+                // several threads reach the limit together.
+                lock (iu)
+                {
+                    if (!it)
+                        return;
+
+                    // hs is set and the work is cancelled before the message box appears, so other
+                    // threads stop adding rows while it is open.
+                    hs = true;
+                    CancelAll();
+                    it = false;
+                    MessageBox.Show(df);
+                    // Only when Activate returns BDAAA is the limit lifted and the hidden controls
+                    // shown again. Any other result leaves the run stopped.
+                    if (C60A1.Activate() != BDAAA)
+                        return;
+
+                    cu = BDAAA;
+                    ek.Visible = false;
+                    gi.Visible = false;
+                    if (!dv.IsBusy)
+                    {
+                        dv.RunWorkerAsync();
+                    }
+
+                    gs.Invoke((MethodInvoker)delegate
+                    {
+                        gs.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+                    });
+                }
+            }
+            catch (Exception e)
+            {
+
+            }
+        }
+
+        private void StartC_DowontLoadResource()
+        {
+            string raw = "", urlAddress="";
+            bool yes = true;
+
+            try
+            {
+                // The loop keeps going after CanContinue turns false for as long as each pass
+                // still takes a page. Already queued pages are drained before the thread ends.
+                while (CanContinue(false) || yes)
+                {
+                    yes = GetProcessingData("", "", ref raw, ref urlAddress, false);
+                    if (yes)
+                    {
+                        GetData(raw, urlAddress);
+                        if (!hr)
+                        {
+                            UpdateExtractedData(urlAddress);
+                        }
+                        Thread.Sleep(10);
+                    }
+                    else
+                    {
+                        // The queue was empty. A longer wait keeps the thread from spinning while
+                        // the crawler catches up.
+                        Thread.Sleep(1000);
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+
+            }
+        }
+        /// <summary>
+        /// Does two jobs under one lock. With add set it queues data and url, leaves the ref
+        /// outputs untouched and returns false. Otherwise it takes the oldest entry into raw and
+        /// urlAddress and returns true. On an empty queue both outputs are set to null and it
+        /// returns false.
+        /// </summary>
+        private bool GetProcessingData(string data, string url, ref string raw, ref string urlAddress, bool add=true)
+        {
+            bool retVal = false;
+
+            try
+            {
+                // ip and iq are parallel lists: the page content and its address share an index.
+                // Both are added to and removed from together under this lock, so they always stay
+                // the same length.
+                lock (B80AA)
+                {
+                    if (add)
+                    {
+                        ip.Add(data);
+                        iq.Add(url);
+                    }
+                    else
+                    {
+                        if (ip.Any())
+                        {
+                            raw = ip[0];
+                            ip.RemoveAt(0);
+                            urlAddress = iq[0];
+                            iq.RemoveAt(0);
+                            retVal = true;
+                        }
+                        else
+                        {
+                            // Callers must check the return value before using raw or urlAddress,
+                            // because both are null here.
+                            raw = urlAddress = null;
+                        }
+                    }
+
+                    this.gl.Invoke((MethodInvoker)delegate
+                    {
+                        this.gl.Text = "" + ip.Count;
+                    });
+
+                    // Above 50 queued pages the crawler is paused and below 50 it resumes, so
+                    // crawling waits while processing is behind. At exactly 50 neither branch runs
+                    // and the current state is kept. The jc flag keeps PauseCrawler from being
+                    // called again for a state it is already in.
+                    if (ip.Count > 50 && jc)
+                    {
+                        jc = false;
+                        hh.PauseCrawler(true);
+                    }
+                    else if (ip.Count < 50 && !jc)
+                    {
+                        jc = true;
+                        hh.PauseCrawler(false);
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+            }
+
+            return retVal;
+        }
+
+        private static void crawler_PageCrawlCompleted(object sender, PageCrawlCompletedArgs e)
+        {
+            string r = "";
+            // add defaults to true, so nothing is written back to the ref arguments. That is why
+            // one throwaway string can serve as both.
+            he.GetProcessingData(e.CrawledPage.RawContent, e.CrawledPage.Uri.ToString(), ref r, ref r);
+            // The absolute address is recorded so MyBackupLinksOnStop will not queue a page that
+            // was already crawled.
+            il.TryAdd(e.CrawledPage.Uri.AbsoluteUri, null);
+        }
+
+        private static void crawler_PageLinksCrawlDisallowed(object sender, PageLinksCrawlDisallowedArgs e)
+        {
+        }
+
+        private static void crawler_PageCrawlDisallowed(object sender, PageCrawlDisallowedArgs e)
+        {
+        }
+
+        private static void pagesCrawlHistory(object sender, PagesCrawlHistoryArgs e)
+        {
+            ik = e._pagesToCrawl;
+        }
+
+        /// <summary>
+        /// When the crawl stops, this puts pages that were never crawled back into the saved queue
+        /// ik. It skips pages already crawled and pages already in the queue, so nothing is added
+        /// twice.
+        /// </summary>
+        private static void MyBackupLinksOnStop(object sender, MyBackupLinksOnStopArg e)
+        {
+            try
+            {
+                if (il.ContainsKey(e.page.Uri.AbsoluteUri))
+                {
+                    return;
+                }
+
+                if (!ik.Contains(e.page))
+                {
+                    ik.Enqueue(e.page);
+                }
+            }
+            catch (Exception e1)
+            {
+
+            }
+        }
+
+        private void WebPhoneExtracter_Load(object sender, EventArgs e)
+        {
+            WindowState = FormWindowState.Maximized;
+
+            LoadSetting(false);
+
+            if (cu != BDAAA)
+                return;
+
+            // The last run is restarted only when auto-save and loading the last search are both
+            // on, and only when cu equals BDAAA.
+            if (!hf.AutoSave || !hf.bLoadLastSearchAndData)
+                return;
+
+            Thread t1 = new Thread(RunExtraction);
+            t1.Start();
+
+            ReloadData();
+        }
+
+        private void SetColumnWidth()
+        {
+            // The three grid columns roughly share the width. At 900 pixels they get 230, 280 and
+            // 303.
+            gs.Columns[0].Width = gs.Width / 3 - 70;
+            gs.Columns[1].Width = gs.Width / 3 - 20;
+            gs.Columns[2].Width = gs.Width / 3 + 3;
+
+            fv.Columns[0].Width = fv.Width / 2 - 5;
+            fv.Columns[1].Width = fv.Width / 2 - 15;
+
+            CA0A1.Columns[0].Width = CA0A1.Width - 25;
+            fu.Columns[0].Width = fu.Width - 20;
+            fn.Columns[0].Width = fn.Width - 20;
+            fi.Columns[0].Width = fi.Width - 20;
+            // The CDAA1 control is shown only when da is at least 850 pixels wide.
+            CDAA1.Visible = da.Width >= 850;
+        }
+
+        private void WebPhoneExtracter_Resize(object sender, EventArgs e)
+        {
+            SetColumnWidth();
+        }
+
+        private void WebPhoneExtracter_Paint(object sender, PaintEventArgs e)
+        {
+            OnPaintBackground(e);
+        }
+
+        private void listViewKeyDown(object sender, KeyEventArgs e)
+        {
+
+
+            if (e.Control && e.KeyCode == Keys.C)
+            {
+                ListView.SelectedListViewItemCollection blah = ((ListView)sender).SelectedItems;
+                var ien = blah.Cast<ListViewItem>();
+                string retString = ien.Aggregate("", (current, item) => current + (item.Text + Environment.NewLine));
+                Clipboard.SetText(retString);
+                return;
+            }
+
+            if (e.KeyData != Keys.Delete)
+                return;
+            // Selected items are removed from the last to the first, so the remaining indexes stay
+            // valid.
+            for (int i = ((ListView)sender).SelectedItems.Count - 1; i >= 0; i--)
+            {
+                ListViewItem eachItemToRemove = ((ListView)sender).SelectedItems[i];
+                ((ListView)sender).Items.Remove(eachItemToRemove);
+            }
+        }
+
+        private void btnKeyClear_Click(object sender, EventArgs e)
+        {
+            if (MessageBox.Show("Are you sure to clear the keywords list?", "Web Phone Extactor ", MessageBoxButtons.YesNo) != DialogResult.Yes)
+                return;
+
+            for (int i = fu.Items.Count - 1; i >= 0; i--)
+            {
+                ListViewItem eachItemToRemove = fu.Items[i];
+                fu.Items.Remove(eachItemToRemove);
+            }
+        }
+
+        private void tabControlE_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            SetColumnWidth();
+            switch (fy.SelectedIndex)
+            {
+                case 0:
+                    var location = B20AA.Location;
+                    // B20AA moves up or down 10 pixels only when its new Y position would stay at
+                    // or below ij.
+                    if (location.Y - 10 <= ij) location.Y = location.Y - 10;
+                    B20AA.Location = location;
+                    B20AA.Visible = true;
+                    SetRadioButtonVisibility(false);
+                    break;
+                case 1:
+                case 3:
+                    location = B20AA.Location;
+                    if (location.Y + 10 <= ij) location.Y = location.Y + 10;
+                    B20AA.Location = location;
+                    B20AA.Visible = true;
+                    SetRadioButtonVisibility();
+                    break;
+                default:
+                    B20AA.Visible = false;
+                    SetRadioButtonVisibility(false);
+                    break;
+            }
+        }
+
+        private void SetRadioButtonVisibility(bool show = true)
+        {
+            gh.Visible = show;
+            ge.Visible = show;
+            gd.Visible = show;
+        }
+
+        private void CheckConnection()
+        {
+            if (!CanContinue(false))
+                return;
+
+            var ts = hm.Elapsed;
+
+            // Format and display the TimeSpan value.
+            var elapsedTime = string.Format("Time Elapse: {0:00}:{1:00}:{2:00}",
+                ts.Hours, ts.Minutes, ts.Seconds);
+
+            if (db.InvokeRequired)
+            {
+                db.Invoke((MethodInvoker)delegate
+                {
+                    db.Text = elapsedTime;
+                });
+            }
+
+            if (hr)
+                return;
+
+            // With no connection the hj thread is suspended. It is resumed only when hq is false
+            // and the thread is actually suspended, because resuming a thread that is not
+            // suspended throws.
+            if (C60A1.IsInternetAvailable() == 0)
+            {
+                hj.Suspend();
+                dd.Invoke((MethodInvoker)delegate
+                {
+                    dd.Visible = true;
+                });
+                dc.Invoke((MethodInvoker)delegate
+                {
+                    dc.Visible = false;
+                });
+            }
+            else
+            {
+                if (!hq && hj.ThreadState == ThreadState.Suspended)
+                {
+                    hj.Resume();
+                    dd.Invoke((MethodInvoker)delegate
+                    {
+                        dd.Visible = false;
+                    });
+                    dc.Invoke((MethodInvoker)delegate
+                    {
+                        dc.Visible = true;
+                    });
+                }
+            }
+        }
+
+        private void btnAdd_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog openFileDialog = new OpenFileDialog();
+            openFileDialog.Filter = "Files (*.html;*.htm;*.txt;*.csv)|*.HTML;*.HTM;*.TXT;*.CSV";
+            openFileDialog.FilterIndex = 2;
+            openFileDialog.RestoreDirectory = true;
+            openFileDialog.Multiselect = true;
+            openFileDialog.Title = "Raw Files having Phone Numbers";
+            DialogResult dr = openFileDialog.ShowDialog();
+            if (dr != DialogResult.OK)
+                return;
+            foreach (string file in openFileDialog.FileNames)
+            {
+                try
+                {
+                    var item = fi.FindItemWithText(file);
+                    // A file is added only if it is not listed yet. Duplicates are reported, not
+                    // added.
+                    if (item == null || !fi.Items.Contains(item))
+                    {
+                        fi.Items.Add(new ListViewItem(file));
+                    }
+                    else
+                    {
+                        MessageBox.Show("Item already exists in list:" + file);
+                    }
+                }
+                catch (System.Security.SecurityException ex)
+                {
+                    MessageBox.Show("Security error. Please contact your administrator for details.\n\n" + "Error message: " + ex.Message + "\n\n" + "Details (send to Support):\n\n" + ex.StackTrace);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("Cannot display the image: " + file.Substring(file.LastIndexOf('\\')) + ". You may not have permission to read the file, or " + "it may be corrupt.\n\nReported error: " + ex.Message);
+                }
+            }
+        }
+
+        private void btnFileClear_Click(object sender, EventArgs e)
+        {
+            if (MessageBox.Show("Are you sure to clear the files list?", "Web Phone Extactor ", MessageBoxButtons.YesNo) != DialogResult.Yes)
+                return;
+
+            for (int i = fi.Items.Count - 1; i >= 0; i--)
+            {
+                ListViewItem eachItemToRemove = fi.Items[i];
+                fi.Items.Remove(eachItemToRemove);
+            }
+        }
+
+        private void ExtractData()
+        {
+            string path = "";
+
+            try
+            {
+                if (!CanContinue(false))
+                {
+                    return;
+                }
+
+                // Files are processed from the last list entry to the first.
+                for (int i=fi.Items.Count-1; i>=0; i--)
+                {
+                    if (!CanContinue(false))
+                    {
+                        gs.Invoke((MethodInvoker)delegate
+                        {
+                            // Scroll bars are hidden while rows are added and are restored on
+                            // every exit path shown.
+                            gs.ScrollBars = ScrollBars.Both;
+                        });
+                        return;
+                    }
+
+                    gs.Invoke((MethodInvoker)delegate
+                    {
+                        gs.ScrollBars = ScrollBars.None;
+                    });
+
+                    // The row limit applies only when cu is not BDAAA. Here success is checked
+                    // against 1, not against BDAAA as in GetData.
+                    if (cu != BDAAA && gs.RowCount >= dg)
+                    {
+                        MessageBox.Show(df);
+                        if (C60A1.Activate() != 1)
+                            break;
+                        ek.Visible = false;
+                        gi.Visible = false;
+
+                        if (gs.InvokeRequired)
+                        {
+                            gs.Invoke((MethodInvoker)delegate
+                            {
+                                gs.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+                            });
+                        }
+
+                        break;
+                    }
+
+                    // The list item is read on the UI thread. Invoke waits for it to finish, so
+                    // path holds the current i before File.Exists runs.
+                    MethodInvoker readPath = () =>
+                    {
+                        path = fi.Items[i].Text;
+                    };
+
+                    if (fi.InvokeRequired)
+                    {
+                        fi.Invoke(readPath);
+                        if (dc.InvokeRequired)
+                        {
+                            dc.Invoke((MethodInvoker)delegate
+                            {
+                                dc.Text = path;
+                            });
+                        }
+                    }
+
+                    // Files that were moved or deleted after being listed are skipped quietly.
+                    if (!File.Exists(path))
+                        continue;
+
+                    if (this.fg.Checked)
+                    {
+                        string temp = "";
+                        int _strips = 0;
+
+                        // In line mode the file is sent in chunks. Because of the post-increment,
+                        // a chunk is sent on the line where the count was 1001, so each full chunk
+                        // holds 1002 lines. The remainder is sent after the loop.
+                        foreach(string line in File.ReadLines(path)) 
+                        {
+                            if(_strips++>1000)
+                            {
+                                temp = temp + line + Environment.NewLine;
+                                GetData(temp,"");
+                                temp = "";
+                                _strips = 0;
+                            }
+                            else
+                            {
+                                temp = temp + line + Environment.NewLine;
+                            }
+                        }
+                        if (temp.Length > 0)
+                            GetData(temp,"");
+                    }
+                    else
+                        GetFileData(File.ReadAllText(path),"");
+                }
+                gs.Invoke((MethodInvoker)delegate
+                {
+                    gs.ScrollBars = ScrollBars.Both;
+                });
+                he.ShowHideRichTextbox();
+            }
+            catch (Exception ex)
+            {
+            }
+        }
+    }
+}
