@@ -398,12 +398,12 @@ namespace BelmeRix
             comboBoxCountry.Items.Add(" All (Please Select Any Counrty)");
 
             //Load area codes country wise for filtering
-            if (File.Exists("Code.ini"))
+            if (File.Exists("code.ini"))
             {
                 // The file is read relative to the current directory, while the INI calls use
                 // BaseDirectory. The two only agree when the process starts in the application
                 // folder.
-                var AreaCodes = File.ReadAllLines("Code.ini");
+                var AreaCodes = File.ReadAllLines("code.ini");
 
                 var nonSecAreaCodes = AreaCodes.Where(s => s.Trim().Length > 0)
                                                .Where(s => s.Contains("[") && s.Contains("]"))

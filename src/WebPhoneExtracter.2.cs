@@ -60,12 +60,12 @@ namespace BelmeRix {
                 currentProcess = Process.GetCurrentProcess();
                 currentProcess.Kill();
             }
-            // This must come before any use of C60A1 further down, because only this call creates
+            // This must come before any use of cs further down, because only this call creates
             // it.
             LoadCrawlerComponent("LinkProcessorPhone.dll");
-            kh();
+            InitializeComponent();
             ResizeRedraw = true;
-            he = this;
+            app = this;
             B50AA = (int)Handle;
             int index;
             // Fills both drop-downs with the values 1 to 100, so the selections "30" and "3" made
@@ -83,18 +83,18 @@ namespace BelmeRix {
             // boxes as thread count and crawl depth.
             gc.SelectedIndex = gc.Items.IndexOf("30");
             gg.SelectedIndex = gg.Items.IndexOf("3");
-            C60A1.GridProptery = ig;
-            B70AA = C60A1.GetImportInfo;
-            ii = C60A1.nxyz232;
+            cs.GridProptery = ig;
+            B70AA = cs.GetImportInfo;
+            ii = cs.nxyz232;
             Point location = B20AA.Location;
-            BDAAA = C60A1.GridPrinting;
+            BDAAA = cs.GridPrinting;
             // Keeps the original Y of B20AA in ij before the control is moved up by 10 pixels.
             ij = location.Y;
             location.Y = location.Y - 10;
-            C70A1 = C60A1.GetConnVal;
-            ih = C60A1.GetnConnVal;
+            C70A1 = cs.GetConnVal;
+            ih = cs.GetnConnVal;
             B20AA.Location = location;
-            lv(false);
+            SetRadioButtonVisibility(false);
             hd.Enabled = false;
             ColumnHeader header, column, directoryHeader;
             string[] directorySites;
@@ -112,24 +112,24 @@ namespace BelmeRix {
             header.Text = "Search Engine";
             header.Width = 50;
             column = header;
-            fv.Columns.AddRange(new ColumnHeader[] { column });
+            lvSearchEngines.Columns.AddRange(new ColumnHeader[] { column });
             header = new ColumnHeader();
             header.Text = "Country";
-            header.Width = fv.Width - 20;
+            header.Width = lvSearchEngines.Width - 20;
             column = header;
-            fv.Columns.AddRange(new ColumnHeader[] { column });
+            lvSearchEngines.Columns.AddRange(new ColumnHeader[] { column });
             header = new ColumnHeader();
             header.Text = "Site";
             // A zero width hides the Site column. Its text is still filled and read from the item,
             // so the column must stay in place.
             header.Width = 0;
             column = header;
-            fv.Columns.AddRange(new ColumnHeader[] { column });
-            fv.View = View.Details;
-            fv.CheckBoxes = true;
-            fv.FullRowSelect = true;
-            fv.GridLines = true;
-            fv.SmallImageList = gm;
+            lvSearchEngines.Columns.AddRange(new ColumnHeader[] { column });
+            lvSearchEngines.View = View.Details;
+            lvSearchEngines.CheckBoxes = true;
+            lvSearchEngines.FullRowSelect = true;
+            lvSearchEngines.GridLines = true;
+            lvSearchEngines.SmallImageList = gm;
             LoadSearchEngines();
             header = new ColumnHeader();
             header.Text = @"Websites List [ Double click row to edit ] [ To Copy CTRL+C ]";
@@ -159,32 +159,32 @@ namespace BelmeRix {
             gridColumn = new DataGridViewTextBoxColumn();
             gridColumn.HeaderText = "Phone Number";
             firstColumn = gridColumn;
-            gs.Columns.Add(firstColumn);
+            dataGridView1.Columns.Add(firstColumn);
             gridColumn = new DataGridViewTextBoxColumn();
             gridColumn.HeaderText = "Page Title";
             secondColumn = gridColumn;
-            gs.Columns.Add(secondColumn);
+            dataGridView1.Columns.Add(secondColumn);
             gridColumn = new DataGridViewTextBoxColumn();
             gridColumn.HeaderText = "Web Site (Double Click to Open Page)";
             firstColumn = gridColumn;
-            gs.Columns.Add(firstColumn);
-            gs.RowHeadersWidth = 70;
-            // When Initialize returns the same value as GridPrinting, the ek and gi controls are
+            dataGridView1.Columns.Add(firstColumn);
+            dataGridView1.RowHeadersWidth = 70;
+            // When Initialize returns the same value as GridPrinting, the btnSendToPanel and toolStripSeparator2 controls are
             // hidden, clipboard copy leaves out headers, and the background worker starts once,
             // guarded by IsBusy.
-            cu = C60A1.Initialize(B50AA, mj());
-            id = C60A1.GetWorkerProc();
-            if (cu == BDAAA) {
-                ek.Visible = false;
-                gi.Visible = false;
-                gs.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
-                if (!dv.IsBusy) {
-                    dv.RunWorkerAsync();
+            started = cs.Initialize(B50AA, GetMachineFingerprint());
+            id = cs.GetWorkerProc();
+            if (started == BDAAA) {
+                btnSendToPanel.Visible = false;
+                toolStripSeparator2.Visible = false;
+                dataGridView1.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+                if (!mainBgWorker.IsBusy) {
+                    mainBgWorker.RunWorkerAsync();
                 }
             }
             // Columns[2] is the third column, "Web Site". It gets a third of the grid width less
             // 43 pixels.
-            gs.Columns[2].Width = gs.Width / 3 - 43;
+            dataGridView1.Columns[2].Width = dataGridView1.Width / 3 - 43;
             filesHeader = new ColumnHeader();
             filesHeader.Text = "Files List [ Double click row to edit ] [ To Copy CTRL+C ]";
             filesHeader.Width = fi.Width - 20;
@@ -198,8 +198,8 @@ namespace BelmeRix {
             // Done once at start-up, so every later request made by the crawler is covered.
             ToggleAllowUnsafeHeaderParsing(true);
             HelpRequested += new HelpEventHandler(OnHelpRequested);
-            iw = new SolidBrush(gs.RowHeadersDefaultCellStyle.ForeColor);
-            iw.Color = Color.SteelBlue;
+            drawbr = new SolidBrush(dataGridView1.RowHeadersDefaultCellStyle.ForeColor);
+            drawbr.Color = Color.SteelBlue;
             C30A1.Visible = false;
             cv.Visible = true;
         }
@@ -273,7 +273,7 @@ namespace BelmeRix {
                     } else if (section.IndexOf(@"rambler", StringComparison.OrdinalIgnoreCase) >= 0) {
                         imageIndex = 7;
                     }
-                    ListViewItem item = fv.Items.Add(section, imageIndex);
+                    ListViewItem item = lvSearchEngines.Items.Add(section, imageIndex);
                     // The ini path is built from the base directory, while File.Exists above
                     // checks "se.ini" against the current directory. The two refer to the same
                     // file only while both directories are the same.
@@ -325,8 +325,8 @@ namespace BelmeRix {
                 // When the COM class cannot be created, the fallback registers the DLL with
                 // regsvr32 and tries once more. The /s switch hides regsvr32's own dialogs, so the
                 // message box below is the only feedback.
-                C60A1 = (LinkProcessorPhoneLib.Crawler)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("A33386EE-323E-4F29-BE79-B6240386CD4B")));
-                ig = C60A1.GridPropertyA;
+                cs = new LinkProcessorPhoneLib.Crawler();
+                ig = cs.GridPropertyA;
             } catch (Exception) {
                 string arguments = "\"" + AppDomain.CurrentDomain.BaseDirectory + dllName + "\" /s";
                 command = "regsvr32 " + arguments;
@@ -338,7 +338,7 @@ namespace BelmeRix {
                 }
                 try {
                     // Unlike the first attempt, this one does not set ig.
-                    C60A1 = (LinkProcessorPhoneLib.Crawler)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("A33386EE-323E-4F29-BE79-B6240386CD4B")));
+                    cs = (LinkProcessorPhoneLib.Crawler)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("A33386EE-323E-4F29-BE79-B6240386CD4B")));
                 } catch (Exception) {
                     MessageBox.Show(dllName + " is not registered. Please register the dll." + Environment.NewLine + "To Register the dll; open command prompt with administrator rights and execute the command:" + Environment.NewLine + command);
                     Process currentProcess = Process.GetCurrentProcess();
@@ -390,13 +390,13 @@ namespace BelmeRix {
         private void ImportWebsites_Click(object sender, EventArgs e) {
             // Import and save go ahead only when CheckGridVals returns the same value as
             // GridPrinting.
-            if (C60A1.CheckGridVals() != BDAAA) {
+            if (cs.CheckGridVals() != BDAAA) {
                 return;
             }
-            if (ek.Visible) {
-                ek.Visible = false;
-                gi.Visible = false;
-                gs.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+            if (btnSendToPanel.Visible) {
+                btnSendToPanel.Visible = false;
+                toolStripSeparator2.Visible = false;
+                dataGridView1.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
             }
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.Filter = "Open as text file|*.txt";
@@ -440,13 +440,13 @@ namespace BelmeRix {
                 MessageBox.Show("Empty List can not be saved.");
                 return;
             }
-            if (C60A1.CheckGridVals() != BDAAA) {
+            if (cs.CheckGridVals() != BDAAA) {
                 return;
             }
-            if (ek.Visible) {
-                ek.Visible = false;
-                gi.Visible = false;
-                gs.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+            if (btnSendToPanel.Visible) {
+                btnSendToPanel.Visible = false;
+                toolStripSeparator2.Visible = false;
+                dataGridView1.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
             }
             SaveFileDialog dialog = new SaveFileDialog();
             dialog.Filter = "Save as text file|*.txt";
@@ -483,10 +483,10 @@ namespace BelmeRix {
             string[] keywords = text.Split(new[] { '\n' });
             ListViewItem existing;
             foreach (string keyword in keywords) {
-                // The warning shows only when the count is exactly 6 and cu equals BDAAA. Once the
+                // The warning shows only when the count is exactly 6 and started equals BDAAA. Once the
                 // user agrees, the count passes 6 and the question is not asked again in the same
                 // batch.
-                if (cu == BDAAA && fu.Items.Count == 6 && MessageBox.Show("You have already added 6 keywords and on adding more keywords software can go out of memory during crawling. Do you still want to add more keyword?", @"Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No) {
+                if (started == BDAAA && fu.Items.Count == 6 && MessageBox.Show("You have already added 6 keywords and on adding more keywords software can go out of memory during crawling. Do you still want to add more keyword?", @"Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No) {
                     break;
                 }
                 // Split is on '\n' only, so text pasted with Windows line breaks keeps a trailing
@@ -502,11 +502,11 @@ namespace BelmeRix {
         }
         private void SelectAllEngines_CheckedChanged(object sender, EventArgs e) {
             if (fx.Checked) {
-                foreach (ListViewItem item in fv.Items) {
+                foreach (ListViewItem item in lvSearchEngines.Items) {
                     item.Checked = true;
                 }
             } else {
-                foreach (ListViewItem item in fv.Items) {
+                foreach (ListViewItem item in lvSearchEngines.Items) {
                     item.Checked = false;
                 }
             }
@@ -514,7 +514,7 @@ namespace BelmeRix {
         private void NoOpHandler(object sender, EventArgs e) {
         }
         /// <summary>
-        /// Reads hn under crawlStateLock. Passing true clears it first, so one call both stops the
+        /// Reads isRunning under crawlStateLock. Passing true clears it first, so one call both stops the
         /// crawl and returns false.
         /// </summary>
         private bool IsCrawling(bool stop = false) {
@@ -524,9 +524,9 @@ namespace BelmeRix {
                 Monitor.Enter(crawlStateLock, ref lockTaken);
 
                 if (stop) {
-                    hn = false;
+                    isRunning = false;
                 }
-                return hn;
+                return isRunning;
             } finally {
                 if (lockTaken) {
                     Monitor.Exit(crawlStateLock);
@@ -535,15 +535,15 @@ namespace BelmeRix {
         }
 
         private void TrackElapsedTime() {
-            hm = new Stopwatch();
-            hm.Start();
-            // Runs until IsCrawling returns false and refreshes through lw once a second, so it
+            stopwatch = new Stopwatch();
+            stopwatch.Start();
+            // Runs until IsCrawling returns false and refreshes through CheckConnection once a second, so it
             // must run off the UI thread or the form freezes.
             while (IsCrawling()) {
-                lw();
+                CheckConnection();
                 Thread.Sleep(1000);
             }
-            hm.Stop();
+            stopwatch.Stop();
         }
         private Abot.Crawler.IWebCrawler CreateCrawler(bool useDefaults) {
             // Mode 2 is the default, mode 1 comes from gd and mode 3 from gh. Modes 1 and 2 set

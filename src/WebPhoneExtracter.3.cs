@@ -33,7 +33,7 @@ namespace BelmeRix
             XmlConfigurator.Configure();
             if (searchTab == 1 && ht == 1)
             {
-                hh.IsSameDomain(ht); //fetch records from google search URL will be crawl same domain URL
+                crawler.IsSameDomain(ht); //fetch records from google search URL will be crawl same domain URL
 
                 //Add same domain URL condition
                 List<string> _liDomain = new List<string>();
@@ -55,7 +55,7 @@ namespace BelmeRix
                     }
                 }
                 if (_liDomain.Count > 0)
-                    hh.SameSiteDomainList(_liDomain);
+                    crawler.SameSiteDomainList(_liDomain);
                 if (_lstinvalidURL.Count > 0)
                 {
                     foreach (string _strInvalid in _lstinvalidURL)
@@ -66,24 +66,24 @@ namespace BelmeRix
             }
             else
             {
-                hh.IsSameDomain(0);//fetch records from searched,exclude,include url will be crawl same domain and subdomain URLs.
+                crawler.IsSameDomain(0);//fetch records from searched,exclude,include url will be crawl same domain and subdomain URLs.
             }
 
             Uri uriForCrawler = ChkAndGetUrlForCrawler(urlList[urlList.Count - 1]);
             urlList.RemoveAt(urlList.Count - 1);
-            hh.AddLinksToCrawl(urlList);
+            crawler.AddLinksToCrawl(urlList);
 
             #region Exclude List
 
-            if (hf.SkipUrlParsing != null)
+            if (settings.SkipUrlParsing != null)
             {
-                var arrSkipUrl = Regex.Replace(hf.SkipUrlParsing.ToLower(), @"\t|\n|\r", "\r")
+                var arrSkipUrl = Regex.Replace(settings.SkipUrlParsing.ToLower(), @"\t|\n|\r", "\r")
                .Split('\r');
-                var lstSkipUrl = hx = arrSkipUrl.Select(x => x.ToLower())
+                var lstSkipUrl = lstSkipPattern = arrSkipUrl.Select(x => x.ToLower())
                .Where(x => (!string.IsNullOrEmpty(x) && x != Environment.NewLine)).ToList();
                 if (lstSkipUrl.Any())
                 {
-                    hh.FilterURLList(lstSkipUrl);
+                    crawler.FilterURLList(lstSkipUrl);
                 }
             }
 
@@ -91,47 +91,47 @@ namespace BelmeRix
 
             #region Include List
 
-            if (hf.OnlyParseUrlHaving != null)
+            if (settings.OnlyParseUrlHaving != null)
             {
-                var arrInUrl = Regex.Replace(hf.OnlyParseUrlHaving.ToLower(), @"\t|\n|\r", "\r")
+                var arrInUrl = Regex.Replace(settings.OnlyParseUrlHaving.ToLower(), @"\t|\n|\r", "\r")
                .Split('\r');
                 var lstIncludeUrl =
                     arrInUrl.Select(x => x.ToLower())
                         .Where(x => (!string.IsNullOrEmpty(x) && x != Environment.NewLine)).ToList();
                 if (lstIncludeUrl.Any())
                 {
-                    hh.FilterPageURLMustHaveList(lstIncludeUrl);
+                    crawler.FilterPageURLMustHaveList(lstIncludeUrl);
                 }
             }
 
             #endregion Include List
 
-            if (!string.IsNullOrEmpty(hf._strTopLevelDomains))
+            if (!string.IsNullOrEmpty(settings._strTopLevelDomains))
             {
-                hh.TopLevelDomainsToCrawl(hf._strTopLevelDomains);
+                crawler.TopLevelDomainsToCrawl(settings._strTopLevelDomains);
             }
 
-            hh.SetSearchEngineEmailCrawling(isSearchEngineEmailCrawling);
+            crawler.SetSearchEngineEmailCrawling(isSearchEngineEmailCrawling);
 
-            hh.PageCrawlStartingAsync += crawler_PageCrawlStartingAsync;
+            crawler.PageCrawlStartingAsync += crawler_PageCrawlStartingAsync;
 
-            hh.PageCrawlCompletedAsync += ll;
+            crawler.PageCrawlCompletedAsync += crawler_PageCrawlCompleted;
 
-            hh.PageCrawlDisallowedAsync += ln;
+            crawler.PageCrawlDisallowedAsync += crawler_PageCrawlDisallowed;
 
-            hh.PageLinksCrawlDisallowedAsync += lm;
+            crawler.PageLinksCrawlDisallowedAsync += crawler_PageLinksCrawlDisallowed;
 
-            hh.ELinksHisotry += lo;
+            crawler.ELinksHisotry += pagesCrawlHistory;
 
-            hh.ESearchComplete += ESearchComplete;
+            crawler.ESearchComplete += ESearchComplete;
 
-            hh.MyBackupLinksOnStop += lp;
+            crawler.MyBackupLinksOnStop += MyBackupLinksOnStop;
 
-            hh.Crawl(uriForCrawler);
+            crawler.Crawl(uriForCrawler);
 
-            hh.StopCrawler();
-            ku(true);
-            he.changeTextOnDesign();
+            crawler.StopCrawler();
+            IsCrawling(true);
+            app.changeTextOnDesign();
         }
 
         private static void ESearchComplete(object sender, SearchComplete e)
@@ -145,23 +145,23 @@ namespace BelmeRix
             {
                 if (!B90AA)
                 {
-                    nr();
+                    SaveDataToFile();
                 }
                 B90AA = true;
-                ku(true);
+                IsCrawling(true);
 
-                hi = 0;
+                gtotalprocessed = 0;
                 cv.Invoke(new MethodInvoker(() =>
                 {
-                    fd.Invoke(
+                    label22.Invoke(
                             new MethodInvoker(() => {
-                                if (hh != null)
+                                if (crawler != null)
                                 {
-                                    fd.Text = hh.UrlInQueque() + "";
+                                    label22.Text = crawler.UrlInQueque() + "";
                                 }
                             }));
 
-                    ki(false);
+                    ToggleInfoPanel(false);
                     foreach (Control c in fy.Controls)
                     {
                         c.Enabled = true;
@@ -178,10 +178,10 @@ namespace BelmeRix
                     iy = null;
                 }
 
-                if (iz != null)
+                if (writer != null)
                 {
-                    iz.Close();
-                    iz = null;
+                    writer.Close();
+                    writer = null;
                 }
             }
             catch (Exception)
@@ -195,7 +195,7 @@ namespace BelmeRix
             {
                 dx.Invoke(new MethodInvoker(() =>
                 {
-                    int x = tac_RecSearch.SelectedIndex;
+                    int x = fy.SelectedIndex;
                     dx.Items[6].Enabled = bEnable;
                     dx.Items[0].Enabled = x == 0;
                     dx.Items[1].Enabled = x == 1;
@@ -216,7 +216,7 @@ namespace BelmeRix
         private void ResumeThreadComplete()
         {
             int elapsedMs = 0;
-            ki(false);
+            ToggleInfoPanel(false);
 
             while (ja == false)
             {
@@ -232,25 +232,25 @@ namespace BelmeRix
             }
             C30A1.Invoke(
                               new MethodInvoker(() => { C30A1.Visible = false; }));
-            he.stopcrawling();
+            app.stopcrawling();
         }
 
         private void stopcrawling()
         {
             if (!B90AA)
             {
-                nr();
+                SaveDataToFile();
             }
 
             B90AA = true;
 
-            hj.Abort();
+            mainThread.Abort();
 
             cv.Invoke(new MethodInvoker(() => { cv.Hide(); }));
 
-            hi = 0;
-            hm.Stop();
-            hn = false;
+            gtotalprocessed = 0;
+            stopwatch.Stop();
+            isRunning = false;
             foreach (Control c in fy.Controls)
             {
                 c.Invoke(new MethodInvoker(() => { c.Enabled = true; }));
@@ -272,12 +272,12 @@ namespace BelmeRix
                 iy.Close();
                 iy = null;
 
-                if (iz == null)
+                if (writer == null)
                 {
                     return;
                 }
-                iz.Close();
-                iz = null;
+                writer.Close();
+                writer = null;
             }
             catch (Exception)
             {
@@ -287,7 +287,7 @@ namespace BelmeRix
 
         private void UpdateCrawlingStatus(string link)
         {
-            if (!ku(false))
+            if (!IsCrawling(false))
             {
                 return;
             }
@@ -297,15 +297,15 @@ namespace BelmeRix
                 dc.Invoke(new MethodInvoker(() => { dc.Text = link; }));
             }
 
-            if (fd.InvokeRequired)
+            if (label22.InvokeRequired)
             {
-                fd.Invoke(new MethodInvoker(() => { fd.Text = hh.UrlInQueque().ToString() ?? ""; }));
+                label22.Invoke(new MethodInvoker(() => { label22.Text = crawler.UrlInQueque().ToString() ?? ""; }));
             }
         }
 
         private static void crawler_PageCrawlStartingAsync(object sender, PageCrawlStartingArgs e)
         {
-            he.UpdateCrawlingStatus(e.PageToCrawl.Uri.AbsoluteUri);
+            app.UpdateCrawlingStatus(e.PageToCrawl.Uri.AbsoluteUri);
         }
 
         public string Real(string str, int enc)
@@ -322,11 +322,11 @@ namespace BelmeRix
         public string RemoveScriptAndStyle(string HTML)
         {
             string pattern = "<(script|style)\\b[^>]*?>.*?</\\1>";
-            if (hf.bRemoveCSS && !hf.bRemoveJavascript)
+            if (settings.bRemoveCSS && !settings.bRemoveJavascript)
             {
                 pattern = "<(style)\\b[^>]*?>.*?</\\1>";
             }
-            else if (!hf.bRemoveCSS && hf.bRemoveJavascript)
+            else if (!settings.bRemoveCSS && settings.bRemoveJavascript)
             {
                 pattern = "<(script)\\b[^>]*?>.*?</\\1>";
             }
@@ -335,8 +335,8 @@ namespace BelmeRix
 
         public string StripHTML(string htmlString)
         {
-            string html = hf.bRemoveCSS || hf.bRemoveJavascript ? RemoveScriptAndStyle(htmlString) : htmlString;
-            return Regex.Replace(html, "<(.|\\n)*?>", C90A1[hf.SubstituteId]);
+            string html = settings.bRemoveCSS || settings.bRemoveJavascript ? RemoveScriptAndStyle(htmlString) : htmlString;
+            return Regex.Replace(html, "<(.|\\n)*?>", blankTokens[settings.SubstituteId]);
         }
 
         private string TrimSpecialCharacters(string value)
@@ -371,33 +371,33 @@ namespace BelmeRix
         {
             try
             {
-                lock (C80A1)
+                lock (gridLock)
                 {
-                    if (ho.TryAdd(Regex.Replace(contact, "[^0-9]", ""), null))
+                    if (phoneCache.TryAdd(Regex.Replace(contact, "[^0-9]", ""), null))
                     {
-                        gs.Invoke(new MethodInvoker(() =>
+                        dataGridView1.Invoke(new MethodInvoker(() =>
                         {
-                            hl = gs.RowCount - 1;
-                            gs.Rows.Insert(hl, new object[0]);
-                            gs[0, hl].Value = Regex.Replace(contact.Trim(), "[^0-9+-]", "");
-                            gs[1, hl].Value = pageTitle.Replace(Environment.NewLine, "");
-                            gs[2, hl].Value = pageUrl.Replace(Environment.NewLine, "");
-                            if (!hr && gs.RowCount < 1000)
+                            hl = dataGridView1.RowCount - 1;
+                            dataGridView1.Rows.Insert(hl, new object[0]);
+                            dataGridView1[0, hl].Value = Regex.Replace(contact.Trim(), "[^0-9+-]", "");
+                            dataGridView1[1, hl].Value = pageTitle.Replace(Environment.NewLine, "");
+                            dataGridView1[2, hl].Value = pageUrl.Replace(Environment.NewLine, "");
+                            if (!hr && dataGridView1.RowCount < 1000)
                             {
-                                gs.FirstDisplayedScrollingRowIndex = gs.RowCount - 1;
+                                dataGridView1.FirstDisplayedScrollingRowIndex = dataGridView1.RowCount - 1;
                             }
-                            else if (!hr && gs.RowCount == 1000)
+                            else if (!hr && dataGridView1.RowCount == 1000)
                             {
-                                gs.FirstDisplayedScrollingRowIndex = 0;
+                                dataGridView1.FirstDisplayedScrollingRowIndex = 0;
                             }
-                            if (!hr && gs.RowCount >= ix + hf.iAutoSaveNumRecords)
+                            if (!hr && dataGridView1.RowCount >= DataSaved + settings.iAutoSaveNumRecords)
                             {
-                                nr();
+                                SaveDataToFile();
                             }
                             if (pageUrl != "")
                             {
                                 bool hasScheme = pageUrl.Contains("http://") || pageUrl.Contains("https://");
-                                hp.TryAdd(new Uri(hasScheme ? pageUrl : "http://" + pageUrl).Host, null);
+                                pageCache.TryAdd(new Uri(hasScheme ? pageUrl : "http://" + pageUrl).Host, null);
                             }
                         }));
                     }
@@ -430,7 +430,7 @@ namespace BelmeRix
                 if (hy.Count > 0)
                 {
                     bool matches = MatchesNumberList(hy, value);
-                    if (matches && hf.bFetchLandline && hf.bFetchMobile)
+                    if (matches && settings.bFetchLandline && settings.bFetchMobile)
                     {
                         return true;
                     }
@@ -473,7 +473,7 @@ namespace BelmeRix
                     }
                 }
 
-                if ((ia.Count > 0 || hz.Count > 0) && hf.bFetchLandline && hf.bFetchMobile)
+                if ((ia.Count > 0 || hz.Count > 0) && settings.bFetchLandline && settings.bFetchMobile)
                 {
                     if (hz.Count > 0 && MatchesNumberList(hz, value))
                     {
@@ -485,12 +485,12 @@ namespace BelmeRix
                     }
                 }
 
-                if (!hf.bFetchLandline && hf.bFetchMobile && hz.Count > 0)
+                if (!settings.bFetchLandline && settings.bFetchMobile && hz.Count > 0)
                 {
                     return MatchesNumberList(hz, value);
                 }
 
-                if (hf.bFetchLandline && !hf.bFetchMobile && ia.Count > 0)
+                if (settings.bFetchLandline && !settings.bFetchMobile && ia.Count > 0)
                 {
                     return MatchesNumberList(ia, value);
                 }
@@ -506,9 +506,9 @@ namespace BelmeRix
         {
             try
             {
-                if (hf._dateRegEx.Any(dateRegx => Regex.Match(numDate, dateRegx).Success))
+                if (settings._dateRegEx.Any(dateRegx => Regex.Match(numDate, dateRegx).Success))
                 {
-                    foreach (string dateRegx in hf._dateRegEx)
+                    foreach (string dateRegx in settings._dateRegEx)
                     {
                         MatchCollection matches = Regex.Matches(numDate, dateRegx);
                         if (matches.Count > 0)
@@ -592,9 +592,9 @@ namespace BelmeRix
             if (hr)
             {
                 iv = true;
-                if (hj.ThreadState == System.Threading.ThreadState.Running)
+                if (mainThread.ThreadState == System.Threading.ThreadState.Running)
                 {
-                    hj.Suspend();
+                    mainThread.Suspend();
                 }
             }
 
@@ -603,9 +603,9 @@ namespace BelmeRix
                 if (hr)
                 {
                     iv = false;
-                    if (hj.ThreadState == System.Threading.ThreadState.Suspended)
+                    if (mainThread.ThreadState == System.Threading.ThreadState.Suspended)
                     {
-                        hj.Resume();
+                        mainThread.Resume();
                     }
                 }
                 return;
@@ -614,10 +614,10 @@ namespace BelmeRix
             if (hr)
             {
                 iv = false;
-                gs.Invoke(new MethodInvoker(() => { gs.ScrollBars = ScrollBars.Both; }));
-                if (hj.ThreadState == System.Threading.ThreadState.Suspended)
+                dataGridView1.Invoke(new MethodInvoker(() => { dataGridView1.ScrollBars = ScrollBars.Both; }));
+                if (mainThread.ThreadState == System.Threading.ThreadState.Suspended)
                 {
-                    hj.Resume();
+                    mainThread.Resume();
                 }
             }
             if (hr == false)
@@ -629,7 +629,7 @@ namespace BelmeRix
                     C30A1.Visible = true;
                 }));
 
-                hh.StopCrawler();
+                crawler.StopCrawler();
 
                 //Resume Thread
                 Thread ResumeThread = new Thread(ResumeThreadComplete);
@@ -637,7 +637,7 @@ namespace BelmeRix
                 return;
             }
 
-            ki(false);
+            ToggleInfoPanel(false);
             stopcrawling();
         }
 
@@ -646,16 +646,16 @@ namespace BelmeRix
             switch (cz.Text)
             {
                 case "      Resume":
-                    hj.Resume();
+                    mainThread.Resume();
                     cz.Text = "    Pause";
-                    hq = false;
+                    isPausing = false;
                     cz.Image = Resources.pause;
                     break;
 
                 case "    Pause":
-                    hj.Suspend();
+                    mainThread.Suspend();
                     cz.Text = "      Resume";
-                    hq = true;
+                    isPausing = true;
                     cz.Image = Resources.resume;
                     break;
             }

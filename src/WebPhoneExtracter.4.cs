@@ -15,13 +15,13 @@ namespace BelmeRix
         /// Runs every extraction rule on one page or chunk of text and saves each accepted number
         /// with the page title and address. A page is skipped when the limit is reached or hs is
         /// set. It is also skipped when it has none of the ir words, or when its address contains
-        /// any hx entry.
+        /// any lstSkipPattern entry.
         /// </summary>
         private void GetData(string rawContent, string url)
         {
             try
             {
-                if (IsLimitReached(0))
+                if (RegistrationCancelled(0))
                 {
                     return;
                 }
@@ -38,7 +38,7 @@ namespace BelmeRix
                     return;
                 }
 
-                if (!string.IsNullOrEmpty(url) && hx.Any(url.Contains))
+                if (!string.IsNullOrEmpty(url) && lstSkipPattern.Any(url.Contains))
                 {
                     return;
                 }
@@ -84,9 +84,9 @@ namespace BelmeRix
                 var match = re.Match(rawContent);
                 string websitetitle = match.Groups["Title"].Value;
 
-                string contentWithoutTag = hf.bRemoveHtml ? StripHTML(rawContent) : rawContent;
+                string contentWithoutTag = settings.bRemoveHtml ? StripHTML(rawContent) : rawContent;
 
-                MatchCollection matches = Regex.Matches(contentWithoutTag, de);
+                MatchCollection matches = Regex.Matches(contentWithoutTag, phoneCharactersPattern);
 
                 foreach (Match m in matches)
                 {
@@ -97,7 +97,7 @@ namespace BelmeRix
                             // Suspend stops this worker thread until another thread resumes it.
                             Thread.CurrentThread.Suspend();
                         }
-                        if (!CanContinue(false))
+                        if (!IsCrawling(false))
                         {
                             return;
                         }
@@ -108,23 +108,23 @@ namespace BelmeRix
                     // Each separator count is checked against its own limit below.
                     string phone = Regex.Replace(m.Groups[0].Value.ToLower().Trim(), @"[^0-9+. ,-]", "");
 
-                    if (Regex.Matches(phone, "[-]").Count > hf.Dashes ||
-                        Regex.Matches(phone, "[.]").Count > hf.Dots ||
-                        Regex.Matches(phone, "[ ]").Count > hf.Spaces ||
-                        Regex.Matches(phone, ",").Count > hf.Commas
+                    if (Regex.Matches(phone, "[-]").Count > settings.Dashes ||
+                        Regex.Matches(phone, "[.]").Count > settings.Dots ||
+                        Regex.Matches(phone, "[ ]").Count > settings.Spaces ||
+                        Regex.Matches(phone, ",").Count > settings.Commas
                        )
                         continue;
 
                     var c = phone.Count(Char.IsDigit);
 
-                    if (c < hu)
+                    if (c < minPhoneLength)
                     {
                         continue;
                     }
 
                     // The match holds more digits than one number may have, so it is split into
                     // smaller digit groups, and each group goes through the same checks.
-                    if (phone.Count(Char.IsDigit) > hv)
+                    if (phone.Count(Char.IsDigit) > maxPhoneLength)
                     {
                         List<Match> morematches = Regex.Matches(m.Groups[0].Value.Trim(), @"([+(]?\d+[)]?)([-/.\s]?\d+)+").Cast<Match>().ToList();
 
@@ -136,8 +136,8 @@ namespace BelmeRix
                             // A group still outside the digit range is cut on a separator, but
                             // only one that occurs exactly once. They are tried in the order dash,
                             // comma, dot, space. A group with no such separator is dropped.
-                            if (c < hu ||
-                                c > hv
+                            if (c < minPhoneLength ||
+                                c > maxPhoneLength
                             )
                             {
                                 char splitChar;
@@ -163,30 +163,30 @@ namespace BelmeRix
 
                                 var splitPhones = phone.Split(splitChar);
                                 // Pieces holding any C50A1 word, compared without case, are
-                                // dropped, and pieces must match the BCAAA pattern. These run
+                                // dropped, and pieces must match the phoneDigitsPattern pattern. These run
                                 // before the date and B60AA checks, as in the other two branches.
                                 foreach (string splitPhone in splitPhones.Where(
                                                                     (splitPhone) => C50A1 == null || !C50A1.Any(w => splitPhone.ToLower().Contains(w.ToLower()))
                                                 )
                                             .Where(
-                                                    splitPhone => Regex.Match(splitPhone, BCAAA).Success
+                                                    splitPhone => Regex.Match(splitPhone, phoneDigitsPattern).Success
                                               )
                                     )
                                 {
                                     // Date-shaped text is rejected only when at least one date
                                     // pattern is set up.
-                                    if (hf._dateRegEx.Any() && ContainDateRegEx(splitPhone))
+                                    if (settings._dateRegEx.Any() && IsDateNumber(splitPhone))
                                         continue;
 
                                     if (B60AA.Count > 0 && !Regex.Match(splitPhone, @"([+(]?\d{0,2}[)]?)").Success && !B60AA.Any((r) => Regex.Match(splitPhone, r).Success))
                                        continue;
 
-                                    if (splitPhone.Count(Char.IsDigit) <= hv)
+                                    if (splitPhone.Count(Char.IsDigit) <= maxPhoneLength)
                                     {
                                         // A number is saved when none of the ia, hz and hy lists
-                                        // has entries, or when isURLWORDS accepts it.
-                                        if ((ia.Count <= 0 && hz.Count <= 0 && hy.Count <= 0) || isURLWORDS(splitPhone))
-                                            SavePhoneNumber(Regex.Replace(phone.Trim(), @"[^0-9+-]", ""), websitetitle, websiteurl);
+                                        // has entries, or when IsNumberInFilters accepts it.
+                                        if ((ia.Count <= 0 && hz.Count <= 0 && hy.Count <= 0) || IsNumberInFilters(splitPhone))
+                                            AddContactToGrid(Regex.Replace(phone.Trim(), @"[^0-9+-]", ""), websitetitle, websiteurl);
                                     }
                                 }
                             }
@@ -197,18 +197,18 @@ namespace BelmeRix
                                     continue;
                                 }
 
-                                if (Regex.Match(morematches[mc].Groups[0].Value, BCAAA).Success)
+                                if (Regex.Match(morematches[mc].Groups[0].Value, phoneDigitsPattern).Success)
                                 {
-                                    if (hf._dateRegEx.Any() && ContainDateRegEx(morematches[mc].Groups[0].Value))
+                                    if (settings._dateRegEx.Any() && IsDateNumber(morematches[mc].Groups[0].Value))
                                         continue;
 
                                     if (B60AA.Count > 0 && !Regex.Match(phone, @"([+(]?\d{0,2}[)]?)").Success && !B60AA.Any((r) => Regex.Match(phone, r).Success))
                                        continue;
 
-                                    if (phone.Count(Char.IsDigit) <= hv)
+                                    if (phone.Count(Char.IsDigit) <= maxPhoneLength)
                                     {
-                                        if ((ia.Count <= 0 && hz.Count <= 0 && hy.Count <= 0) || isURLWORDS(phone))
-                                            SavePhoneNumber(Regex.Replace(phone.Trim(), @"[^0-9+-]", ""), websitetitle, websiteurl);
+                                        if ((ia.Count <= 0 && hz.Count <= 0 && hy.Count <= 0) || IsNumberInFilters(phone))
+                                            AddContactToGrid(Regex.Replace(phone.Trim(), @"[^0-9+-]", ""), websitetitle, websiteurl);
                                     }
                                 }
                             }
@@ -222,59 +222,59 @@ namespace BelmeRix
                             continue;
                         }
 
-                        if (Regex.Match(m.Groups[0].Value, BCAAA).Success)
+                        if (Regex.Match(m.Groups[0].Value, phoneDigitsPattern).Success)
                         {
-                            if (hf._dateRegEx.Any() && ContainDateRegEx(m.Groups[0].Value))
+                            if (settings._dateRegEx.Any() && IsDateNumber(m.Groups[0].Value))
                                 continue;
 
                             if (B60AA.Count > 0 && !Regex.Match(phone, @"([+(]?\d{0,2}[)]?)").Success && !B60AA.Any((r) => Regex.Match(phone, r).Success))
                                continue;
 
-                            if (phone.Count(Char.IsDigit) <= hv)
+                            if (phone.Count(Char.IsDigit) <= maxPhoneLength)
                             {
-                                if ((ia.Count <= 0 && hz.Count <= 0 && hy.Count <= 0) || isURLWORDS(phone))
-                                    SavePhoneNumber(Regex.Replace(phone.Trim(), @"[^0-9+-]", ""), websitetitle, websiteurl);
+                                if ((ia.Count <= 0 && hz.Count <= 0 && hy.Count <= 0) || IsNumberInFilters(phone))
+                                    AddContactToGrid(Regex.Replace(phone.Trim(), @"[^0-9+-]", ""), websitetitle, websiteurl);
                             }
                         }
                     }
                 }
 
-                // The counters are updated through gs.Invoke because this method runs off the UI
-                // thread. Checking fc.InvokeRequired skips the update when already on the UI
+                // The counters are updated through dataGridView1.Invoke because this method runs off the UI
+                // thread. Checking label25.InvokeRequired skips the update when already on the UI
                 // thread.
-                hi += 1;
-                if (fc.InvokeRequired)
+                gtotalprocessed += 1;
+                if (label25.InvokeRequired)
                 {
-                    gs.Invoke((MethodInvoker)delegate
+                    dataGridView1.Invoke((MethodInvoker)delegate
                     {
-                        fc.Text = "" + hi;
+                        label25.Text = "" + gtotalprocessed;
                     });
                 }
-                if (fc.InvokeRequired)
+                if (label25.InvokeRequired)
                 {
-                    gs.Invoke((MethodInvoker)delegate
+                    dataGridView1.Invoke((MethodInvoker)delegate
                     {
-                        fb.Text = "" + (gs.RowCount - 1);
+                        label24.Text = "" + (dataGridView1.RowCount - 1);
                     });
                 }
-                if (fc.InvokeRequired)
+                if (label25.InvokeRequired)
                 {
-                    gs.Invoke((MethodInvoker)delegate
+                    dataGridView1.Invoke((MethodInvoker)delegate
                     {
-                        fa.Text = "" + hp.Count;
+                        label26.Text = "" + pageCache.Count;
                     });
                 }
                 if (hr)
                     return;
-                // When cu equals BDAAA the row limit never applies.
-                if (cu == BDAAA)
+                // When started equals BDAAA the row limit never applies.
+                if (started == BDAAA)
                     return;
-                if (gs.RowCount <= dg)
+                if (dataGridView1.RowCount <= trialPhoneLimit)
                     return;
 
                 // The lock and the it flag make the limit handling run only once, even when
                 // several threads reach the limit together.
-                lock (iu)
+                lock (resultsLock)
                 {
                     if (!it)
                         return;
@@ -282,25 +282,25 @@ namespace BelmeRix
                     // hs is set and the work is cancelled before the message box appears, so other
                     // threads stop adding rows while it is open.
                     hs = true;
-                    CancelAll();
+                    StopCrawling();
                     it = false;
-                    MessageBox.Show(df);
+                    MessageBox.Show(trialLimitMessage);
                     // Only when Activate returns BDAAA is the limit lifted and the hidden controls
                     // shown again. Any other result leaves the run stopped.
-                    if (C60A1.Activate() != BDAAA)
+                    if (cs.Activate() != BDAAA)
                         return;
 
-                    cu = BDAAA;
-                    ek.Visible = false;
-                    gi.Visible = false;
-                    if (!dv.IsBusy)
+                    started = BDAAA;
+                    btnSendToPanel.Visible = false;
+                    toolStripSeparator2.Visible = false;
+                    if (!mainBgWorker.IsBusy)
                     {
-                        dv.RunWorkerAsync();
+                        mainBgWorker.RunWorkerAsync();
                     }
 
-                    gs.Invoke((MethodInvoker)delegate
+                    dataGridView1.Invoke((MethodInvoker)delegate
                     {
-                        gs.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+                        dataGridView1.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
                     });
                 }
             }
@@ -317,9 +317,9 @@ namespace BelmeRix
 
             try
             {
-                // The loop keeps going after CanContinue turns false for as long as each pass
+                // The loop keeps going after IsCrawling turns false for as long as each pass
                 // still takes a page. Already queued pages are drained before the thread ends.
-                while (CanContinue(false) || yes)
+                while (IsCrawling(false) || yes)
                 {
                     yes = GetProcessingData("", "", ref raw, ref urlAddress, false);
                     if (yes)
@@ -327,7 +327,7 @@ namespace BelmeRix
                         GetData(raw, urlAddress);
                         if (!hr)
                         {
-                            UpdateExtractedData(urlAddress);
+                            nt(urlAddress);
                         }
                         Thread.Sleep(10);
                     }
@@ -359,7 +359,7 @@ namespace BelmeRix
                 // ip and iq are parallel lists: the page content and its address share an index.
                 // Both are added to and removed from together under this lock, so they always stay
                 // the same length.
-                lock (B80AA)
+                lock (listLock)
                 {
                     if (add)
                     {
@@ -384,9 +384,9 @@ namespace BelmeRix
                         }
                     }
 
-                    this.gl.Invoke((MethodInvoker)delegate
+                    this.label23.Invoke((MethodInvoker)delegate
                     {
-                        this.gl.Text = "" + ip.Count;
+                        this.label23.Text = "" + ip.Count;
                     });
 
                     // Above 50 queued pages the crawler is paused and below 50 it resumes, so
@@ -396,12 +396,12 @@ namespace BelmeRix
                     if (ip.Count > 50 && jc)
                     {
                         jc = false;
-                        hh.PauseCrawler(true);
+                        crawler.PauseCrawler(true);
                     }
                     else if (ip.Count < 50 && !jc)
                     {
                         jc = true;
-                        hh.PauseCrawler(false);
+                        crawler.PauseCrawler(false);
                     }
                 }
             }
@@ -417,7 +417,7 @@ namespace BelmeRix
             string r = "";
             // add defaults to true, so nothing is written back to the ref arguments. That is why
             // one throwaway string can serve as both.
-            he.GetProcessingData(e.CrawledPage.RawContent, e.CrawledPage.Uri.ToString(), ref r, ref r);
+            app.GetProcessingData(e.CrawledPage.RawContent, e.CrawledPage.Uri.ToString(), ref r, ref r);
             // The absolute address is recorded so MyBackupLinksOnStop will not queue a page that
             // was already crawled.
             il.TryAdd(e.CrawledPage.Uri.AbsoluteUri, null);
@@ -433,12 +433,12 @@ namespace BelmeRix
 
         private static void pagesCrawlHistory(object sender, PagesCrawlHistoryArgs e)
         {
-            ik = e._pagesToCrawl;
+            links_to_crawl = e._pagesToCrawl;
         }
 
         /// <summary>
         /// When the crawl stops, this puts pages that were never crawled back into the saved queue
-        /// ik. It skips pages already crawled and pages already in the queue, so nothing is added
+        /// links_to_crawl. It skips pages already crawled and pages already in the queue, so nothing is added
         /// twice.
         /// </summary>
         private static void MyBackupLinksOnStop(object sender, MyBackupLinksOnStopArg e)
@@ -450,9 +450,9 @@ namespace BelmeRix
                     return;
                 }
 
-                if (!ik.Contains(e.page))
+                if (!links_to_crawl.Contains(e.page))
                 {
-                    ik.Enqueue(e.page);
+                    links_to_crawl.Enqueue(e.page);
                 }
             }
             catch (Exception e1)
@@ -465,32 +465,32 @@ namespace BelmeRix
         {
             WindowState = FormWindowState.Maximized;
 
-            LoadSetting(false);
+            ToggleInfoPanel(false);
 
-            if (cu != BDAAA)
+            if (started != BDAAA)
                 return;
 
             // The last run is restarted only when auto-save and loading the last search are both
-            // on, and only when cu equals BDAAA.
-            if (!hf.AutoSave || !hf.bLoadLastSearchAndData)
+            // on, and only when started equals BDAAA.
+            if (!settings.AutoSave || !settings.bLoadLastSearchAndData)
                 return;
 
-            Thread t1 = new Thread(RunExtraction);
+            Thread t1 = new Thread(ns);
             t1.Start();
 
-            ReloadData();
+            BBAAA();
         }
 
         private void SetColumnWidth()
         {
             // The three grid columns roughly share the width. At 900 pixels they get 230, 280 and
             // 303.
-            gs.Columns[0].Width = gs.Width / 3 - 70;
-            gs.Columns[1].Width = gs.Width / 3 - 20;
-            gs.Columns[2].Width = gs.Width / 3 + 3;
+            dataGridView1.Columns[0].Width = dataGridView1.Width / 3 - 70;
+            dataGridView1.Columns[1].Width = dataGridView1.Width / 3 - 20;
+            dataGridView1.Columns[2].Width = dataGridView1.Width / 3 + 3;
 
-            fv.Columns[0].Width = fv.Width / 2 - 5;
-            fv.Columns[1].Width = fv.Width / 2 - 15;
+            lvSearchEngines.Columns[0].Width = lvSearchEngines.Width / 2 - 5;
+            lvSearchEngines.Columns[1].Width = lvSearchEngines.Width / 2 - 15;
 
             CA0A1.Columns[0].Width = CA0A1.Width - 25;
             fu.Columns[0].Width = fu.Width - 20;
@@ -584,10 +584,10 @@ namespace BelmeRix
 
         private void CheckConnection()
         {
-            if (!CanContinue(false))
+            if (!IsCrawling(false))
                 return;
 
-            var ts = hm.Elapsed;
+            var ts = stopwatch.Elapsed;
 
             // Format and display the TimeSpan value.
             var elapsedTime = string.Format("Time Elapse: {0:00}:{1:00}:{2:00}",
@@ -604,12 +604,12 @@ namespace BelmeRix
             if (hr)
                 return;
 
-            // With no connection the hj thread is suspended. It is resumed only when hq is false
+            // With no connection the mainThread thread is suspended. It is resumed only when isPausing is false
             // and the thread is actually suspended, because resuming a thread that is not
             // suspended throws.
-            if (C60A1.IsInternetAvailable() == 0)
+            if (cs.IsInternetAvailable() == 0)
             {
-                hj.Suspend();
+                mainThread.Suspend();
                 dd.Invoke((MethodInvoker)delegate
                 {
                     dd.Visible = true;
@@ -621,9 +621,9 @@ namespace BelmeRix
             }
             else
             {
-                if (!hq && hj.ThreadState == ThreadState.Suspended)
+                if (!isPausing && mainThread.ThreadState == ThreadState.Suspended)
                 {
-                    hj.Resume();
+                    mainThread.Resume();
                     dd.Invoke((MethodInvoker)delegate
                     {
                         dd.Visible = false;
@@ -692,7 +692,7 @@ namespace BelmeRix
 
             try
             {
-                if (!CanContinue(false))
+                if (!IsCrawling(false))
                 {
                     return;
                 }
@@ -700,37 +700,37 @@ namespace BelmeRix
                 // Files are processed from the last list entry to the first.
                 for (int i=fi.Items.Count-1; i>=0; i--)
                 {
-                    if (!CanContinue(false))
+                    if (!IsCrawling(false))
                     {
-                        gs.Invoke((MethodInvoker)delegate
+                        dataGridView1.Invoke((MethodInvoker)delegate
                         {
                             // Scroll bars are hidden while rows are added and are restored on
                             // every exit path shown.
-                            gs.ScrollBars = ScrollBars.Both;
+                            dataGridView1.ScrollBars = ScrollBars.Both;
                         });
                         return;
                     }
 
-                    gs.Invoke((MethodInvoker)delegate
+                    dataGridView1.Invoke((MethodInvoker)delegate
                     {
-                        gs.ScrollBars = ScrollBars.None;
+                        dataGridView1.ScrollBars = ScrollBars.None;
                     });
 
-                    // The row limit applies only when cu is not BDAAA. Here success is checked
+                    // The row limit applies only when started is not BDAAA. Here success is checked
                     // against 1, not against BDAAA as in GetData.
-                    if (cu != BDAAA && gs.RowCount >= dg)
+                    if (started != BDAAA && dataGridView1.RowCount >= trialPhoneLimit)
                     {
-                        MessageBox.Show(df);
-                        if (C60A1.Activate() != 1)
+                        MessageBox.Show(trialLimitMessage);
+                        if (cs.Activate() != 1)
                             break;
-                        ek.Visible = false;
-                        gi.Visible = false;
+                        btnSendToPanel.Visible = false;
+                        toolStripSeparator2.Visible = false;
 
-                        if (gs.InvokeRequired)
+                        if (dataGridView1.InvokeRequired)
                         {
-                            gs.Invoke((MethodInvoker)delegate
+                            dataGridView1.Invoke((MethodInvoker)delegate
                             {
-                                gs.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+                                dataGridView1.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
                             });
                         }
 
@@ -786,13 +786,13 @@ namespace BelmeRix
                             GetData(temp,"");
                     }
                     else
-                        GetFileData(File.ReadAllText(path),"");
+                        GetData(File.ReadAllText(path),"");
                 }
-                gs.Invoke((MethodInvoker)delegate
+                dataGridView1.Invoke((MethodInvoker)delegate
                 {
-                    gs.ScrollBars = ScrollBars.Both;
+                    dataGridView1.ScrollBars = ScrollBars.Both;
                 });
-                he.ShowHideRichTextbox();
+                app.ShowHideRichTextbox();
             }
             catch (Exception ex)
             {

@@ -28,7 +28,7 @@ namespace BelmeRix
     {
         private void AddLinks(string text, string source)
         {
-            if (!ku(false))
+            if (!IsCrawling(false))
             {
                 return;
             }
@@ -36,7 +36,7 @@ namespace BelmeRix
                 RegexOptions.IgnoreCase);
             var matches = linkRegex.Matches(text);
 
-            var matcheMail = Regex.Matches(text, de);
+            var matcheMail = Regex.Matches(text, phoneCharactersPattern);
 
             for (int i = 0; i < matches.Count; i++)
             {
@@ -48,67 +48,67 @@ namespace BelmeRix
                     }
                 }
 
-                if (gs.InvokeRequired)
+                if (dataGridView1.InvokeRequired)
                 {
-                    if (ho.TryAdd(matches[i].Groups[0].Value.ToLower(), null))
+                    if (phoneCache.TryAdd(matches[i].Groups[0].Value.ToLower(), null))
                     {
-                        gs.Invoke((MethodInvoker)delegate ()
+                        dataGridView1.Invoke((MethodInvoker)delegate ()
                         {
                             //how many emails to show on screen to avoid memory leaks and software slowness
                             int resultsToShow = 3000;
-                            if (gs.RowCount > resultsToShow)
+                            if (dataGridView1.RowCount > resultsToShow)
                             {
                                 //might be important
-                                gs.ClearSelection();
+                                dataGridView1.ClearSelection();
                                 DataGridViewCell dataGridViewCell1 = null;
-                                foreach (DataGridViewRow row in gs.Rows)
+                                foreach (DataGridViewRow row in dataGridView1.Rows)
                                 {
                                     dataGridViewCell1 = row.Cells[3];
-                                    hp.TryRemove(dataGridViewCell1.Value.ToString(), out _);
+                                    pageCache.TryRemove(dataGridViewCell1.Value.ToString(), out _);
                                     //delete rows
-                                    gs.Rows.RemoveAt(0);
+                                    dataGridView1.Rows.RemoveAt(0);
                                     //set that variable to avoid existing deleted emails
-                                    ho[dataGridViewCell1.Value.ToString()] = null;
-                                    if (gs.RowCount <= resultsToShow)
+                                    phoneCache[dataGridViewCell1.Value.ToString()] = null;
+                                    if (dataGridView1.RowCount <= resultsToShow)
                                     {
                                         break;
                                     }
                                 }
                             }
                             DataGridViewRow dataGridViewRow = new DataGridViewRow();
-                            dataGridViewRow.CreateCells(this.gs);
-                            dataGridViewRow.Cells[0].Value = (this.gs.RowCount + 1);
+                            dataGridViewRow.CreateCells(this.dataGridView1);
+                            dataGridViewRow.Cells[0].Value = (this.dataGridView1.RowCount + 1);
                             dataGridViewRow.Cells[1].Value = source;
                             dataGridViewRow.Cells[2].Value = text;
                             dataGridViewRow.Cells[3].Value = matches[i].Groups[0].Value.ToLower();
-                            this.gs.Rows.Add(dataGridViewRow);
+                            this.dataGridView1.Rows.Add(dataGridViewRow);
                         });
                     }
 
                     Thread.Sleep(40);
                 }
 
-                if (!ku(false))
+                if (!IsCrawling(false))
                 {
                     break;
                 }
             }
 
-            hi++;
-            if (fc.InvokeRequired)
+            gtotalprocessed++;
+            if (label25.InvokeRequired)
             {
-                gs.Invoke((MethodInvoker)delegate ()
+                dataGridView1.Invoke((MethodInvoker)delegate ()
                 {
-                    fc.Text = hi.ToString();
+                    label25.Text = gtotalprocessed.ToString();
                 });
             }
-            if (fc.InvokeRequired)
+            if (label25.InvokeRequired)
             {
-                gs.Invoke((MethodInvoker)delegate () { fb.Text = (gs.RowCount - 1).ToString(); });
+                dataGridView1.Invoke((MethodInvoker)delegate () { label24.Text = (dataGridView1.RowCount - 1).ToString(); });
             }
-            if (fc.InvokeRequired)
+            if (label25.InvokeRequired)
             {
-                gs.Invoke((MethodInvoker)delegate () { fa.Text = hp.Count.ToString(); });
+                dataGridView1.Invoke((MethodInvoker)delegate () { label26.Text = pageCache.Count.ToString(); });
             }
         }
         string HashString(string value)
@@ -238,7 +238,7 @@ namespace BelmeRix
         }
         private void WebPhoneExtracter_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (ku(false))
+            if (IsCrawling(false))
             {
                 MessageBox.Show("Phone Extractor is fetching emails. Please first stop it and try again to close the application.", "Web Phone Extactor ");
                 e.Cancel = true;
@@ -249,7 +249,7 @@ namespace BelmeRix
                 e.Cancel = true;
                 return;
             }
-            ku(true);
+            IsCrawling(true);
         }
 
         private void Grid_CellContentClick(object sender, DataGridViewCellEventArgs e)
@@ -258,24 +258,24 @@ namespace BelmeRix
 
         private void Grid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (C60A1.CheckGridVals() != BDAAA)
+            if (cs.CheckGridVals() != BDAAA)
             {
                 return;
             }
-            if (gs.RowCount < 2)
+            if (dataGridView1.RowCount < 2)
             {
                 return;
             }
-            if (gs.CurrentRow == null || gs.CurrentRow.Cells[2] == null || gs.CurrentRow.Cells[2].Value == null || gs.CurrentRow.Cells[2].Value.Equals(""))
+            if (dataGridView1.CurrentRow == null || dataGridView1.CurrentRow.Cells[2] == null || dataGridView1.CurrentRow.Cells[2].Value == null || dataGridView1.CurrentRow.Cells[2].Value.Equals(""))
             {
                 return;
             }
-            if (!gs.CurrentRow.Cells[2].Value.ToString().Contains("http://"))
+            if (!dataGridView1.CurrentRow.Cells[2].Value.ToString().Contains("http://"))
             {
-                OpenUrl("http://" + gs.CurrentRow.Cells[3].Value);
+                OpenUrl("http://" + dataGridView1.CurrentRow.Cells[2].Value);
                 return;
             }
-            OpenUrl(gs.CurrentRow.Cells[2].Value.ToString());
+            OpenUrl(dataGridView1.CurrentRow.Cells[2].Value.ToString());
         }
 
         private static void OpenUrl(string url)
@@ -314,11 +314,11 @@ namespace BelmeRix
                     C30A1.Top = (C30A1.Parent.Height - C30A1.Height) / 2;
                     C30A1.Visible = true;
                 });
-                hh.StopCrawler();
-                new Thread(ky).Start();
+                crawler.StopCrawler();
+                new Thread(ResumeThreadComplete).Start();
                 return;
             }
-            kz();
+            stopcrawling();
         }
 
         public static bool ToggleAllowUnsafeHeaderParsing(bool enable)
@@ -397,24 +397,24 @@ namespace BelmeRix
                 responseStream.Close();
                 if (end.Contains("true"))
                 {
-                    C60A1.setConnection(C70A1);
+                    cs.setConnection(C70A1);
                     return 1;
                 }
                 if (end.Contains("false"))
                 {
-                    C60A1.setConnection(ih);
+                    cs.setConnection(ih);
                     return 2;
                 }
             }
             catch (Exception)
             {
-                if (C60A1.GetConnection() == ih)
+                if (cs.GetConnection() == ih)
                 {
                     return 2;
                 }
                 return 1;
             }
-            if (C60A1.GetConnection() != C70A1)
+            if (cs.GetConnection() != C70A1)
             {
                 return 2;
             }

@@ -14,7 +14,7 @@ namespace BelmeRix
 		private void mt(object sender, EventArgs e)
 		{
 			// Stops before any settings are loaded or crawl state is reset.
-			if (mq(0))
+			if (RegistrationCancelled(0))
 			{
 				MessageBox.Show(Parent, "Your registration has been canceled due to refunding amount, you changed computer or any reason. Your software copy will not work properly." + Environment.NewLine + "Please contact support@vendor.example with your purchase information.", "Registeraton Cancelled");
 				return;
@@ -24,19 +24,19 @@ namespace BelmeRix
 			iv = false;
 			// Tab 2 needs no connection check because it crawls no URL list. Every other tab needs
 			// the network.
-			if ((C60A1.IsInternetAvailable() == 0) && (this.fy.SelectedIndex != 2))
+			if ((cs.IsInternetAvailable() == 0) && (this.fy.SelectedIndex != 2))
 			{
 				MessageBox.Show("Internet connection is not available. Please check your internet connection.", "Internet Failure", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 			else
 			{
-				hf.LoadSettings();
+				settings.LoadSettings();
 				List<string> uriList = new List<string>();
 				var isSearchEngineEmailCrawling = false;
 				// These are read again after the filter dialog further down, because the user may
 				// change them there.
-				hu = hf.PhoneMinLen;
-				hv = hf.PhoneMaxLen;
+				minPhoneLength = settings.PhoneMinLen;
+				maxPhoneLength = settings.PhoneMaxLen;
 				// Keyword texts are joined with no separator, so "ab"+"c" and "a"+"bc" compare
 				// equal. The result is only used to detect a changed keyword set against im when
 				// resuming.
@@ -50,12 +50,12 @@ namespace BelmeRix
 							MessageBox.Show("Please add Keywords to search Phone Number.");
 							return;
 						}
-						if (this.fv.CheckedItems.Count == 0)
+						if (this.lvSearchEngines.CheckedItems.Count == 0)
 						{
 							MessageBox.Show("Please select one or more search engines from search engine list.");
 							return;
 						}
-						var enumerator = this.fv.CheckedItems.GetEnumerator();
+						var enumerator = this.lvSearchEngines.CheckedItems.GetEnumerator();
 						try
 						{
 							Func<ListViewItem, string> bingUrl = null;
@@ -244,14 +244,14 @@ namespace BelmeRix
 				}
 				// The question is asked only when all three code lists are blank. Answering Yes
 				// opens the settings on tab 1 before the crawl is set up.
-				if ((((hf.CountryCodes.Trim().Length == 0) && (hf.MobileCodes.Trim().Length == 0)) && ((hf.LandlineCodes.Trim().Length == 0) && (DialogResult.Yes == MessageBox.Show("You have not added(selected) phone filters like country code or area code to optimize your search results. To get best results please add country code and area codes" + Environment.NewLine + "Would you like to add these filters?", "Configurations", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk)))))
+				if ((((settings.CountryCodes.Trim().Length == 0) && (settings.MobileCodes.Trim().Length == 0)) && ((settings.LandlineCodes.Trim().Length == 0) && (DialogResult.Yes == MessageBox.Show("You have not added(selected) phone filters like country code or area code to optimize your search results. To get best results please add country code and area codes" + Environment.NewLine + "Would you like to add these filters?", "Configurations", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk)))))
 				{
-					hf.SelectTab(1);
-					hf.ShowDialog();
+					settings.SelectTab(1);
+					settings.ShowDialog();
 				}
-				hu = hf.PhoneMinLen;
-				hv = hf.PhoneMaxLen;
-				ib = hf.PhoneFilterMatchSide;
+				minPhoneLength = settings.PhoneMinLen;
+				maxPhoneLength = settings.PhoneMaxLen;
+				ib = settings.PhoneFilterMatchSide;
 				// Tab 2 may start with no URLs. Every other tab needs at least one.
 				if ((this.fy.SelectedIndex != 2) && (uriList.Count == 0))
 				{
@@ -259,19 +259,19 @@ namespace BelmeRix
 				}
 				else
 				{
-					// This requires at least hu digits, with any non-digits around them. With hu =
+					// This requires at least minPhoneLength digits, with any non-digits around them. With minPhoneLength =
 					// 7 the pattern is ^\D*(?:\d\D*){7,}$, which accepts "(555) 123-4567" (10
 					// digits) and rejects "12-34".
-					BCAAA = "^\\D*(?:\\d\\D*){" + hu + ",}$";
+					phoneDigitsPattern = "^\\D*(?:\\d\\D*){" + minPhoneLength + ",}$";
 					if (!this.cv.Visible)
 					{
-						this.ki(true);
+						this.ToggleInfoPanel(true);
 					}
 					// Blocked words are split on whitespace and lower-cased, so matching is done
 					// against lower-case text. Empty pieces from repeated spaces are dropped.
-					if (hf.OmitEamilsContainging != null)
+					if (settings.OmitEamilsContainging != null)
 					{
-						var str3 = Regex.Replace(hf.OmitEamilsContainging, "\\t|\\n|\\r", " ");
+						var str3 = Regex.Replace(settings.OmitEamilsContainging, "\\t|\\n|\\r", " ");
 						var strArray = str3.Split(' ');
 						C50A1 = new List<string>();
 						foreach (var word in strArray.Select(args => args).Where(args => (((args != null) && (args.Length > 0)) && (args[0] != ' '))))
@@ -281,7 +281,7 @@ namespace BelmeRix
 					}
 					// There is one pattern per line. Tabs also split, so a pattern cannot contain
 					// a tab.
-					var regexText = Regex.Replace(hf.RegExTxt, "\\t|\\n|\\r", "\r");
+					var regexText = Regex.Replace(settings.RegExTxt, "\\t|\\n|\\r", "\r");
 					var regexLines = regexText.Split('\r');
 					if ((B60AA != null) && Enumerable.Any(B60AA))
 					{
@@ -297,7 +297,7 @@ namespace BelmeRix
 					}
 					// Codes are split on any whitespace, including plain spaces, and empty entries
 					// are dropped. "44 49\n33" gives three codes.
-					var codesText = Regex.Replace(hf.CountryCodes, "\\t| |\\n|\\r", "\r");
+					var codesText = Regex.Replace(settings.CountryCodes, "\\t| |\\n|\\r", "\r");
 					var codes = codesText.Split('\r');
 					foreach (var countryCode in codes.Where(args => ((args != null) && (args.Length > 0))))
 					{
@@ -307,7 +307,7 @@ namespace BelmeRix
 					{
 						hz.Clear();
 					}
-					codesText = Regex.Replace(hf.MobileCodes, "\\t| |\\n|\\r", "\r");
+					codesText = Regex.Replace(settings.MobileCodes, "\\t| |\\n|\\r", "\r");
 					codes = codesText.Split('\r');
 					foreach (var mobileCode in codes.Where(args => ((args != null) && (args.Length > 0))))
 					{
@@ -317,14 +317,14 @@ namespace BelmeRix
 					{
 						ia.Clear();
 					}
-					codesText = Regex.Replace(hf.LandlineCodes, "\\t| |\\n|\\r", "\r");
+					codesText = Regex.Replace(settings.LandlineCodes, "\\t| |\\n|\\r", "\r");
 					codes = codesText.Split('\r');
 					foreach (var landlineCode in codes.Where(args => ((args != null) && (args.Length > 0))))
 					{
 						ia.Add(landlineCode.Trim());
 					}
-					hn = true;
-					if (hf.ChkClearLogs)
+					isRunning = true;
+					if (settings.ChkClearLogs)
 					{
 						try
 						{
@@ -339,21 +339,21 @@ namespace BelmeRix
 						ir.Clear();
 					}
 					// ir is left null when no words remain, which is distinct from an empty list.
-					if (hf.TextBoxParsePageonlyHaving != null)
+					if (settings.TextBoxParsePageonlyHaving != null)
 					{
-						var parseText = Regex.Replace(hf.TextBoxParsePageonlyHaving.ToLower(), "\\t|\\n|\\r", "\r");
+						var parseText = Regex.Replace(settings.TextBoxParsePageonlyHaving.ToLower(), "\\t|\\n|\\r", "\r");
 						var parseLines = parseText.Split('\r');
 						var parseWords = parseLines.Select(args => args).Where(args => ((args != null) && (args.Length > 0))).ToList();
 						ir = Enumerable.Any(parseWords) ? parseWords : null;
 					}
-					// Tab 2 runs lz on its own thread and skips the queue, engine and worker setup
+					// Tab 2 runs ExtractData on its own thread and skips the queue, engine and worker setup
 					// below.
 					if (this.fy.SelectedIndex == 2)
 					{
 						hr = true;
-						hn = true;
-						hj = new Thread(lz);
-						hj.Start();
+						isRunning = true;
+						mainThread = new Thread(ExtractData);
+						mainThread.Start();
 					}
 					else
 					{
@@ -361,9 +361,9 @@ namespace BelmeRix
 						nv();
 						// The crawler object must exist before PreviousCrawledPagesHistory is
 						// called on it below.
-						hh = B2AAA(isSearchEngineEmailCrawling);
+						crawler = CreateCrawler(isSearchEngineEmailCrawling);
 						hr = false;
-						hn = true;
+						isRunning = true;
 						var tab = this.fy.SelectedIndex;
 						if (B20AA.Checked)
 						{
@@ -386,11 +386,11 @@ namespace BelmeRix
 										// On the keyword tab the user is asked only when the
 										// keywords changed and a queue remains. Unchanged keywords
 										// keep the queue silently.
-										if ((im != keywords) && ((ik != null) && (ik.Count > 0)))
+										if ((im != keywords) && ((links_to_crawl != null) && (links_to_crawl.Count > 0)))
 										{
-											if (MessageBox.Show("In the last search there were " + ik.Count + " pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+											if (MessageBox.Show("In the last search there were " + links_to_crawl.Count + " pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 											{
-												ik = null;
+												links_to_crawl = null;
 											}
 											im = keywords;
 										}
@@ -400,21 +400,21 @@ namespace BelmeRix
 										switch (ht)
 										{
 											case 1:
-												if (((ik != null) && (ik.Count > 0)) && (MessageBox.Show("In the last search there were " + ik.Count + " pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No))
+												if (((links_to_crawl != null) && (links_to_crawl.Count > 0)) && (MessageBox.Show("In the last search there were " + links_to_crawl.Count + " pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No))
 												{
-													ik = null;
+													links_to_crawl = null;
 												}
 												break;
 											case 2:
-												if (((ik != null) && (ik.Count > 0)) && (MessageBox.Show("In the last search there were " + ik.Count + " pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No))
+												if (((links_to_crawl != null) && (links_to_crawl.Count > 0)) && (MessageBox.Show("In the last search there were " + links_to_crawl.Count + " pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No))
 												{
-													ik = null;
+													links_to_crawl = null;
 												}
 												break;
 											case 3:
 												// In this mode the old queue is always discarded
 												// without asking.
-												ik = null;
+												links_to_crawl = null;
 												break;
 										}
 										break;
@@ -422,48 +422,48 @@ namespace BelmeRix
 							}
 							else
 							{
-								if (((ik != null) && (ik.Count > 0)) && (MessageBox.Show("In the last search there were " + ik.Count + " pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No))
+								if (((links_to_crawl != null) && (links_to_crawl.Count > 0)) && (MessageBox.Show("In the last search there were " + links_to_crawl.Count + " pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No))
 								{
-									ik = null;
+									links_to_crawl = null;
 								}
 							}
-							// A history is handed over only if something is left. A null ik still
+							// A history is handed over only if something is left. A null links_to_crawl still
 							// passes il along.
-							if (((ik != null) && (ik.Count > 0)) || ((il != null) && (il.Count > 0)))
+							if (((links_to_crawl != null) && (links_to_crawl.Count > 0)) || ((il != null) && (il.Count > 0)))
 							{
-								hh.PreviousCrawledPagesHistory(ik, il);
+								crawler.PreviousCrawledPagesHistory(links_to_crawl, il);
 							}
 						}
 						// tab is copied so the thread uses the tab chosen at start, even if the
 						// selection changes later.
-						hj = new Thread(() => yx(uriList, isSearchEngineEmailCrawling, tab));
-						hj.Start();
+						mainThread = new Thread(() => yx(uriList, isSearchEngineEmailCrawling, tab));
+						mainThread.Start();
 						io = this.fy.SelectedIndex;
 						var threadCount = Convert.ToInt32(this.gc.SelectedItem);
 						if (!isSearchEngineEmailCrawling)
 						{
 							threadCount = Convert.ToInt32(this.gc.SelectedItem);
 						}
-						// Five or more selected threads start half as many lj workers, using
+						// Five or more selected threads start half as many StartC_DowontLoadResource workers, using
 						// integer division: 8 gives 4 and 5 gives 2. Fewer than five start one
 						// worker.
 						if (threadCount >= 5)
 						{
 							for (var t = 0; t < (threadCount / 2); t++)
 							{
-								var thread2 = new Thread(lj);
+								var thread2 = new Thread(StartC_DowontLoadResource);
 								thread2.Start();
 							}
 						}
 						else
 						{
-							var thread3 = new Thread(lj);
+							var thread3 = new Thread(StartC_DowontLoadResource);
 							thread3.Start();
 						}
 					}
-					// kv runs in both modes, including tab 2.
-					hk = new Thread(kv);
-					hk.Start();
+					// TrackElapsedTime runs in both modes, including tab 2.
+					secondThread = new Thread(TrackElapsedTime);
+					secondThread.Start();
 					// Inputs are disabled only after the threads have started. This keeps the
 					// lists from being edited while they are being read.
 					foreach (Control control in this.fy.Controls)
@@ -474,15 +474,15 @@ namespace BelmeRix
 					{
 						control2.Enabled = false;
 					}
-					this.kx(false);
+					this.enableBackNextButtons(false);
 				}
 			}
 		}
 		private void B7AAA(object sender, EventArgs e)
 		{
 			// The domains box is reset every time before the dialog is shown.
-			this.hf.ResetDomainsTextBox();
-			this.hf.ShowDialog();
+			this.settings.ResetDomainsTextBox();
+			this.settings.ShowDialog();
 		}
 		private void C7AA1(object comObject)
 		{

@@ -22,7 +22,7 @@ namespace BelmeRix
         {
             // The registration check runs before anything else, so a cancelled copy never reaches
             // the export dialogs.
-            if (IsRefunded(0))
+            if (RegistrationCancelled(0))
             {
                 MessageBox.Show(this.Parent,
                     "Your registration has been canceled due to refunding amount, you changed computer, or any reason. Your software copy will not work properly." + Environment.NewLine + "Please contact support@softwarevendor.example with your purchase information.", "Registeraton Cancelled");
@@ -36,7 +36,7 @@ namespace BelmeRix
                 return;
             }
             // Export continues only when CheckGridVals returns exactly 1.
-            if (lp1.CheckGridVals() != 1)
+            if (cs.CheckGridVals() != 1)
             {
                 return;
             }
@@ -46,13 +46,13 @@ namespace BelmeRix
                 toolStripSeparator2.Visible = false;
                 dataGridView1.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
             }
-            if (so.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+            if (saveOptions.ShowDialog() != System.Windows.Forms.DialogResult.OK)
             {
                 return;
             }
             // Title alone is not enough to export. At least one of phone, website or serial must
             // be selected.
-            if (!so.Phone && !so.website && !so.serial)
+            if (!saveOptions.Phone && !saveOptions.website && !saveOptions.serial)
                 return;
             SaveFileDialog saveFileDialog1 = new SaveFileDialog();
             saveFileDialog1.Filter = "Save as csv file(.csv)|*.csv | Save as Excel file(.xlsx)|*.xlsx | Save as text file(.txt)|*.txt";
@@ -99,25 +99,25 @@ namespace BelmeRix
                     // and website chosen, column A is 35 wide, B is 50, and C and D are 0.
                     int cusrsor = 1;
                     int[] exlwidth = new int[] { 0,0,0,0};
-                    if (so.serial)
+                    if (saveOptions.serial)
                     {
                         exlwidth[cusrsor - 1] = 10;
                         excelWorksheet.Cells[1, cusrsor++] = "Sr#";
                     }
-                    if (so.Phone)
+                    if (saveOptions.Phone)
                     {
                         exlwidth[cusrsor - 1] = 35;
 
                         excelWorksheet.Cells[1, cusrsor++] = dataGridView1.Columns[0].HeaderText;
                     }
-                    if (so.Title)
+                    if (saveOptions.Title)
                     {
                         exlwidth[cusrsor - 1] = 35;
 
                         excelWorksheet.Cells[1, cusrsor++] = dataGridView1.Columns[1].HeaderText;
 
                     }
-                    if (so.website)
+                    if (saveOptions.website)
                     {
                         exlwidth[cusrsor - 1] = 50;
 
@@ -135,19 +135,19 @@ namespace BelmeRix
                         if (dataGridView1.Rows[i].Cells[1].Value != null)
                         {
                             cusrsor = 1;
-                            if (so.serial)
+                            if (saveOptions.serial)
                             {
                                 excelWorksheet.Cells[i + 2, cusrsor++] = (serialno++).ToString();
                             }
-                            if (so.Phone)
+                            if (saveOptions.Phone)
                             {
                                 excelWorksheet.Cells[i + 2, cusrsor++] = dataGridView1.Rows[i].Cells[0].Value != null ? dataGridView1.Rows[i].Cells[0].Value.ToString() : "";
                             }
-                            if (so.Title)
+                            if (saveOptions.Title)
                             {
                                 excelWorksheet.Cells[i + 2, cusrsor++] = dataGridView1.Rows[i].Cells[1].Value != null ? dataGridView1.Rows[i].Cells[1].Value.ToString() : "";
                             }
-                            if (so.website)
+                            if (saveOptions.website)
                             {
                                 excelWorksheet.Cells[i + 2, cusrsor] = dataGridView1.Rows[i].Cells[2].Value != null ? dataGridView1.Rows[i].Cells[2].Value.ToString() : "";
                             }
@@ -181,12 +181,12 @@ namespace BelmeRix
                     excelApp.Quit();
                     // The Excel process and its COM objects are released so that no Excel instance
                     // is left running in the background.
-                    releaseObject(excelApp);
+                    C7AA1(excelApp);
 
-                    releaseObject(excelWorkbook);
+                    C7AA1(excelWorkbook);
 
-                    releaseObject(excelWorksheet);
-                    releaseObject(excelColumn);
+                    C7AA1(excelWorksheet);
+                    C7AA1(excelColumn);
                     MessageBox.Show("Save Processs Completed.");
                 }
                 catch (Exception ex)
@@ -198,7 +198,7 @@ namespace BelmeRix
             {
                 // With isUnicode the file is written as UTF-8 with a byte order mark. Otherwise
                 // the plain StreamWriter is used, which writes UTF-8 without one.
-                StreamWriter streamWriter = so.isUnicode ? new StreamWriter(File.Open(f.FileName, FileMode.Create), Encoding.UTF8) : new StreamWriter(File.Open(f.FileName, FileMode.Create));
+                StreamWriter streamWriter = saveOptions.isUnicode ? new StreamWriter(File.Open(f.FileName, FileMode.Create), Encoding.UTF8) : new StreamWriter(File.Open(f.FileName, FileMode.Create));
             
            
             try
@@ -217,28 +217,28 @@ namespace BelmeRix
                     {
                         if (dataGridView1.Rows[i].Cells[0].Value != null)
                         {
-                            if (so.serial)
+                            if (saveOptions.serial)
                             {
                                 sb.Append((serialno++).ToString().PadLeft(8, ' '));
                                 // A tab separator is written only when a later column follows, so
                                 // a line never ends with a separator.
-                                sb.Append(so.Phone ? "\t\t" : so.Title ? "\t\t" : so.website ? "\t\t" : "");
+                                sb.Append(saveOptions.Phone ? "\t\t" : saveOptions.Title ? "\t\t" : saveOptions.website ? "\t\t" : "");
                             }
-                            if (so.Phone)
+                            if (saveOptions.Phone)
                             {
                                 // The phone is padded to 50 characters and the title to 100 so
                                 // that columns line up in a fixed-width text file. Commas become
                                 // semicolons and newlines become spaces so each record stays on
                                 // one line.
                                 sb.Append(dataGridView1.Rows[i].Cells[0].Value != null ? dataGridView1.Rows[i].Cells[0].Value.ToString().Replace(',', ';').Replace('\n', ' ').PadRight(50, ' ') : "".PadRight(50, ' '));
-                                sb.Append(so.Title ? "\t\t" : so.website ? "\t\t" : "");
+                                sb.Append(saveOptions.Title ? "\t\t" : saveOptions.website ? "\t\t" : "");
                             }
-                            if (so.Title)
+                            if (saveOptions.Title)
                             {
                                 sb.Append(dataGridView1.Rows[i].Cells[1].Value != null ? dataGridView1.Rows[i].Cells[1].Value.ToString().Replace(',', ';').Replace('\n', ' ').PadRight(100, ' ') : "".PadRight(100, ' '));
-                                sb.Append(so.website ? "\t\t" : "");
+                                sb.Append(saveOptions.website ? "\t\t" : "");
                             }
-                            if (so.website)
+                            if (saveOptions.website)
                             {
                                 sb.Append(dataGridView1.Rows[i].Cells[2].Value != null ? dataGridView1.Rows[i].Cells[2].Value.ToString().Replace(',', ';').Replace('\n', ' ') : "");
                             }
@@ -264,22 +264,22 @@ namespace BelmeRix
                 {
                     // The header columns follow the same order and the same comma rules as the
                     // data rows below, so the fields line up.
-                    if (so.serial)
+                    if (saveOptions.serial)
                     {
                         sb.Append("Sr#");
-                        sb.Append(so.Phone ? "," : so.Title ?"," : so.website ? "," : "");
+                        sb.Append(saveOptions.Phone ? "," : saveOptions.Title ?"," : saveOptions.website ? "," : "");
                     }
-                    if (so.Phone)
+                    if (saveOptions.Phone)
                     {
                         sb.Append("Phone Number");
-                        sb.Append( so.Title ? "," : so.website ? "," : "");
+                        sb.Append( saveOptions.Title ? "," : saveOptions.website ? "," : "");
                     }
-                    if (so.Title)
+                    if (saveOptions.Title)
                     {
                         sb.Append("Page Title");
-                        sb.Append(so.website ? "," : "");
+                        sb.Append(saveOptions.website ? "," : "");
                     }
-                    if (so.website)
+                    if (saveOptions.website)
                     {
                         sb.Append("Websites");
                     }
@@ -288,25 +288,25 @@ namespace BelmeRix
                     {
                         if (dataGridView1.Rows[i].Cells[1].Value != null)
                         {
-                            if (so.serial)
+                            if (saveOptions.serial)
                             {
                                 sb.Append((serialno++).ToString());
-                                sb.Append(so.Phone ? "," : so.Title ? "," : so.website ? "," : "");
+                                sb.Append(saveOptions.Phone ? "," : saveOptions.Title ? "," : saveOptions.website ? "," : "");
                             }
-                            if (so.Phone)
+                            if (saveOptions.Phone)
                             {
                                 // Fields are not quoted, so any comma inside a value is replaced
                                 // with a semicolon. Newlines are replaced as well so that one grid
                                 // row stays one CSV line.
                                 sb.Append(dataGridView1.Rows[i].Cells[0].Value != null ? dataGridView1.Rows[i].Cells[0].Value.ToString().Replace(',', ';').Replace('\n', ' ') : "");
-                                sb.Append(so.Title ? "," : so.website ? "," : "");
+                                sb.Append(saveOptions.Title ? "," : saveOptions.website ? "," : "");
                             }
-                            if (so.Title)
+                            if (saveOptions.Title)
                             {
                                 sb.Append(dataGridView1.Rows[i].Cells[1].Value != null ? dataGridView1.Rows[i].Cells[1].Value.ToString().Replace(',', ';').Replace('\n', ' ') : "");
-                                sb.Append( so.website ? "," : "");
+                                sb.Append( saveOptions.website ? "," : "");
                             }
-                            if (so.website)
+                            if (saveOptions.website)
                             {
                                 sb.Append(dataGridView1.Rows[i].Cells[2].Value != null ? dataGridView1.Rows[i].Cells[2].Value.ToString().Replace(',', ';').Replace('\n', ' ') : "");
                             }
@@ -339,7 +339,7 @@ namespace BelmeRix
         }
         private void btnFilterPhone_Click(object sender, EventArgs e)
         {
-            if (pFilters.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+            if (phoneFilters.ShowDialog() != System.Windows.Forms.DialogResult.OK)
             {
                 return;
             }
@@ -349,11 +349,11 @@ namespace BelmeRix
             int k;
             int l;
 
-            f = pFilters.RunTimeFilters();
-            i = pFilters.RunTimeCharFilters();
-            j = pFilters.PhoneMinLen();
-            k = pFilters.PhoneMaxLen();
-            l = pFilters.MatchSide();
+            f = phoneFilters.RunTimeFilters();
+            i = phoneFilters.RunTimeCharFilters();
+            j = phoneFilters.PhoneMinLen();
+            k = phoneFilters.PhoneMaxLen();
+            l = phoneFilters.MatchSide();
 
 
             for (int p = 0; p < dataGridView1.Rows.Count; p++)
@@ -443,18 +443,18 @@ namespace BelmeRix
                 dataGridView1.Rows.Clear();
                 // The collected URL sets and the processed count are reset together with the list.
                 // The crawl history is kept unless the second prompt is also answered Yes.
-                lstURLS = new ConcurrentDictionary<string, object>();
-                NewlstURLS = new ConcurrentDictionary<string, object>();
+                phoneCache = new ConcurrentDictionary<string, object>();
+                pageCache = new ConcurrentDictionary<string, object>();
                 gtotalprocessed = 0;
 
                 if (MessageBox.Show("Would like to clear crawl history?", "Web Phone Extactor ", MessageBoxButtons.YesNo) != System.Windows.Forms.DialogResult.Yes)
                 {
                     return;
                 }
-                CrawledUrls = new ConcurrentDictionary<string, object>();
-                // Setting the queue to null, together with the new empty CrawledUrls set, means
+                il = new ConcurrentDictionary<string, object>();
+                // Setting the queue to null, together with the new empty il set, means
                 // already visited pages will be crawled again on the next search.
-                URLsToCrawl = null;
+                links_to_crawl = null;
 
             }
             catch (Exception)
@@ -480,7 +480,7 @@ namespace BelmeRix
 
         private void btnStart_Click(object sender, EventArgs e)
         {
-            if (lp1.Activate() != 1)
+            if (cs.Activate() != 1)
             {
                 return;
             }
@@ -491,11 +491,11 @@ namespace BelmeRix
             dataGridView1.ClipboardCopyMode =DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
             // A run already in progress is not restarted, so pressing Start again does nothing
             // until it finishes.
-            if (!bgw1.IsBusy)
+            if (!mainBgWorker.IsBusy)
             {
 
              
-                bgw1.RunWorkerAsync();
+                mainBgWorker.RunWorkerAsync();
             }
 
               
@@ -578,8 +578,8 @@ namespace BelmeRix
 
             if (MessageBox.Show("Would you like to clear the history of crawled pages?" + Environment.NewLine + Environment.NewLine + "Note:- If you clear crawled pages history then already crawled pages will again be crawled on your new search.", "Cute Web Phone Number Extractor ", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
             {
-                CrawledUrls = new ConcurrentDictionary<string, object>();
-                URLsToCrawl = null;
+                il = new ConcurrentDictionary<string, object>();
+                links_to_crawl = null;
             }
 
         }
@@ -703,7 +703,7 @@ namespace BelmeRix
             try
             {
                 // This draws a 1-based row number at a fixed offset inside the row header.
-                e.Graphics.DrawString((e.RowIndex + 1).ToString(CultureInfo.InvariantCulture), e.InheritedRowStyle.Font, myBrush, e.RowBounds.Location.X + 10,
+                e.Graphics.DrawString((e.RowIndex + 1).ToString(CultureInfo.InvariantCulture), e.InheritedRowStyle.Font, drawbr, e.RowBounds.Location.X + 10,
                     e.RowBounds.Location.Y + 4);
             }
             catch (Exception)
@@ -738,7 +738,7 @@ namespace BelmeRix
                 isSaving = true;
                 // The writer is opened in append mode, so earlier autosaves are kept. It is closed
                 // and set to null after each pass, so every call reopens it.
-                if (writer == null) writer = new StreamWriter(File.Open(GetTmpFilePath("GridData.csv"), FileMode.Append), Encoding.UTF8);
+                if (writer == null) writer = new StreamWriter(File.Open(nu("GridData.csv"), FileMode.Append), Encoding.UTF8);
                 if (writer == null)
                     return;
                 StringBuilder sbStri = new StringBuilder();
@@ -776,7 +776,7 @@ namespace BelmeRix
 
                 // The stats file is recreated on every save. It holds the five counter label texts
                 // joined by semicolons.
-                using (StreamWriter writer1 = new StreamWriter(File.Open(GetTmpFilePath("stats.dat"), FileMode.Create), Encoding.UTF8))
+                using (StreamWriter writer1 = new StreamWriter(File.Open(nu("stats.dat"), FileMode.Create), Encoding.UTF8))
                 {
                     sbStri = new StringBuilder();
                     sbStri.Append(label22.Text + ";" + label23.Text + ";" + label25.Text + ";" + label24.Text + ";" + label26.Text);

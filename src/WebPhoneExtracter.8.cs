@@ -48,7 +48,7 @@ namespace BelmeRix
                 string path = nu("GridData.csv");
                 if (File.Exists(path))
                 {
-                    // A row is kept only if its first column, reduced to digits, is new to ho; a
+                    // A row is kept only if its first column, reduced to digits, is new to phoneCache; a
                     // number saved twice, or two spellings of the same number such as "(555) 123"
                     // and "555-123", load once. Lines with no digits all reduce to "" and only the
                     // first of them is kept.
@@ -57,20 +57,20 @@ namespace BelmeRix
                                  where record.Length > 0
                                  select record
                                      into rec
-                                     where ho.TryAdd(Regex.Replace(rec[0], "[^0-9]", ""), null)
+                                     where phoneCache.TryAdd(Regex.Replace(rec[0], "[^0-9]", ""), null)
                                      select rec;
                     foreach (var rec in result)
                     {
                         // Inserts just above the last row, which keeps the grid's new-entry row at
                         // the bottom.
-                        hl = gs.RowCount - 1;
-                        gs.Rows.Insert(hl, new object[] { });
-                        gs[0, hl].Value = rec.Length > 0 ? rec[0].Replace(Environment.NewLine, "") : "";
-                        gs[1, hl].Value = rec.Length > 1 ? rec[1].Replace(Environment.NewLine, "") : "";
-                        gs[2, hl].Value = rec.Length > 2 ? rec[2].Replace(Environment.NewLine, "") : "";
+                        hl = dataGridView1.RowCount - 1;
+                        dataGridView1.Rows.Insert(hl, new object[] { });
+                        dataGridView1[0, hl].Value = rec.Length > 0 ? rec[0].Replace(Environment.NewLine, "") : "";
+                        dataGridView1[1, hl].Value = rec.Length > 1 ? rec[1].Replace(Environment.NewLine, "") : "";
+                        dataGridView1[2, hl].Value = rec.Length > 2 ? rec[2].Replace(Environment.NewLine, "") : "";
 
                         if(rec.Length > 2 && rec[2]!="")
-                            hp.TryAdd(new Uri(rec[2].Contains("http://")? rec[2] : "http://" + rec[2]).Host, null);
+                            pageCache.TryAdd(new Uri(rec[2].Contains("http://")? rec[2] : "http://" + rec[2]).Host, null);
                     }
 
                     path = nu("stats.dat");
@@ -83,10 +83,10 @@ namespace BelmeRix
                             try
                             {
                                 var data = i.Split(';');
-                                fd.Text = data[0];
-                                fc.Text = data[2];
-                                fb.Text = data[3];
-                                fa.Text = data[4];
+                                label22.Text = data[0];
+                                label25.Text = data[2];
+                                label24.Text = data[3];
+                                label26.Text = data[4];
                                 break;
                             }
                             catch (Exception) { }
@@ -94,7 +94,7 @@ namespace BelmeRix
                     }
                     // The saved result count is overwritten by the number of rows actually
                     // restored, not counting the new-entry row.
-                    fb.Text = (gs.Rows.Count - 1).ToString();
+                    label24.Text = (dataGridView1.Rows.Count - 1).ToString();
                 }
 
                 path = nu("LinksProcessed.dat");
@@ -112,8 +112,8 @@ namespace BelmeRix
                 {
                     // The queue may already exist from a crawl in progress; restored links are
                     // added to it rather than replacing it.
-                    if (ik == null)
-                        ik = new System.Collections.Concurrent.ConcurrentQueue<PageToCrawl>();
+                    if (links_to_crawl == null)
+                        links_to_crawl = new System.Collections.Concurrent.ConcurrentQueue<PageToCrawl>();
                     foreach (var link1 in File.ReadLines(path))
                     {
                         try
@@ -128,15 +128,15 @@ namespace BelmeRix
 
                             // Contains on the queue is a linear scan per line, so loading a long
                             // file takes time that grows with the square of its length.
-                            if (!ik.Contains(link2))
-                                ik.Enqueue(link2);
+                            if (!links_to_crawl.Contains(link2))
+                                links_to_crawl.Enqueue(link2);
                         }
                         catch (Exception)
                         {
                         }
                     }
 
-                    fd.Text = ik.Count.ToString();
+                    label22.Text = links_to_crawl.Count.ToString();
                 }
 
                 // The label text is reset to the stop message because the same label is reused as
@@ -169,12 +169,12 @@ namespace BelmeRix
         {
             try
             {
-                 if (cu != BDAAA)
+                 if (started != BDAAA)
                 {
                     return;
                 }
 
-                if (!hf.AutoSave || !hf.bSaveFetchedLinks)
+                if (!settings.AutoSave || !settings.bSaveFetchedLinks)
                     return;
                 if (iy == null)
                     iy = new StreamWriter(File.Open(nu("LinksProcessed.dat"), FileMode.Append), Encoding.UTF8);
@@ -221,14 +221,14 @@ namespace BelmeRix
         {
             try
             {
-                if (!hf.AutoSave)
+                if (!settings.AutoSave)
                     return;
                 try
                 {
-                    if (iz != null)
+                    if (writer != null)
                     {
-                        iz.Close();
-                        iz = null;
+                        writer.Close();
+                        writer = null;
                     }
                     if (iy != null)
                     {
@@ -245,7 +245,7 @@ namespace BelmeRix
 
                     sw = new StreamWriter(File.Open(nu("UnprocesssedLinks.dat"), FileMode.Create), Encoding.UTF8);
                     sw.Close();
-                    ix = 0;
+                    DataSaved = 0;
                 }
                 catch (Exception eintire) { }
             }
@@ -261,7 +261,7 @@ namespace BelmeRix
         {
             try
             {
-                if (!hf.AutoSave)
+                if (!settings.AutoSave)
                     return;
                 using (StreamWriter sw = new StreamWriter(File.Open(nu("SearchSettings.dat"), FileMode.Create), Encoding.UTF8))
                 {                    
@@ -307,7 +307,7 @@ namespace BelmeRix
         {
             try
             {
-                if (!hf.AutoSave)
+                if (!settings.AutoSave)
                     return;
                 Application.UseWaitCursor = false;
 
@@ -400,13 +400,13 @@ namespace BelmeRix
         {
             try
             {
-               if (cu != BDAAA)
+               if (started != BDAAA)
                 {
                     MessageBox.Show("We cannot show this links in free version. Please register full version", "Alert Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
                 }
 
-                if (!hf.AutoSave || !hf.bSaveUnprocesssedLinks)
+                if (!settings.AutoSave || !settings.bSaveUnprocesssedLinks)
                 {
                     MessageBox.Show("You have not enabled this feature. Please go to advance settings and enable this fearture.", "Alert Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
@@ -433,13 +433,13 @@ namespace BelmeRix
         {
             try
             {
-               if (cu != BDAAA)
+               if (started != BDAAA)
                 {
                     MessageBox.Show("We cannot show this links in free version. Please register full version", "Alert Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
                 }
 
-                if (!hf.AutoSave || !hf.bSaveFetchedLinks)
+                if (!settings.AutoSave || !settings.bSaveFetchedLinks)
                 {
                     MessageBox.Show("You have not enabled this feature. Please go to advance settings and enable this fearture.", "Alert Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
@@ -530,7 +530,7 @@ namespace BelmeRix
                 // The warning shows only at exactly six items in the registered build; answering
                 // Yes adds this keyword and lets the rest through without asking again. Answering
                 // No stops the loop, and keywords after it are not added.
-                if (cu == BDAAA && fu.Items.Count == 6)
+                if (started == BDAAA && fu.Items.Count == 6)
                 {
                     if (MessageBox.Show(
                             "You have already added 6 keywords and on adding more keywords software can go out of memory during crawling. Do you still want to add more keyword?",

@@ -22,7 +22,7 @@ namespace BelmeRix
 
             public void Run()
             {
-                this.work.ym.DoWork(this.work.uriList, this.work.isSearchEngineEmailCrawling, this.work.ym.hh, this.tab);
+                this.work.ym.DoWork(this.work.uriList, this.work.isSearchEngineEmailCrawling, this.work.ym.crawler, this.tab);
             }
         }
 
@@ -41,17 +41,17 @@ namespace BelmeRix
             /// </summary>
             public bool StartsWithFilter(string f)
             {
-                return this.form.gs.Rows[this.n].Cells[0].Value.ToString().ToLower().StartsWith(f);
+                return this.form.dataGridView1.Rows[this.n].Cells[0].Value.ToString().ToLower().StartsWith(f);
             }
 
             public bool EndsWithFilter(string f)
             {
-                return this.form.gs.Rows[this.n].Cells[0].Value.ToString().ToLower().EndsWith(f);
+                return this.form.dataGridView1.Rows[this.n].Cells[0].Value.ToString().ToLower().EndsWith(f);
             }
 
             public bool ContainsFilter(string f)
             {
-                return this.form.gs.Rows[this.n].Cells[0].Value.ToString().ToLower().Contains(f);
+                return this.form.dataGridView1.Rows[this.n].Cells[0].Value.ToString().ToLower().Contains(f);
             }
         }
 

@@ -209,6 +209,58 @@ namespace BelmeRix
         private static bool m_bParseRunning;
         private bool m_bStopSuccess;
         private bool m_bAllRowadded;
+        /// <summary>
+        /// Licence state: started is what Initialize returned, and it equals BDAAA (the
+        /// component's GridPrinting value) only for a registered copy.
+        /// </summary>
+        int started;
+        int BDAAA;
+        int B50AA;
+        string B70AA;
+        string id;
+        int ii;
+        int ig;
+        int C70A1;
+        int ih;
+        bool ic;
+        object ie = new object();
+        bool B90AA;
+        int gtotalprocessed;
+        int DataSaved;
+        StreamWriter writer;
+        StreamWriter iy;
+        bool isSaving;
+        /// <summary>
+        /// Run state set by mt: hr is the files mode, ht the crawl mode (1 to 3), io the tab of
+        /// the last run and im its keywords; hs, it and iv belong to the trial limit and to Stop.
+        /// </summary>
+        bool hr;
+        int ht;
+        int io;
+        string im;
+        bool hs;
+        bool it;
+        bool iv;
+        int hl;
+        int ij;
+        bool jc = true;
+        static bool ja;
+        /// <summary>
+        /// Filters built by mt from the settings: country, mobile and landline codes and their
+        /// match side, user regexes, omitted words (C50A1) and page words (ir), both may be null.
+        /// </summary>
+        List<string> hy = new List<string>();
+        List<string> hz = new List<string>();
+        List<string> ia = new List<string>();
+        int ib;
+        List<string> B60AA = new List<string>();
+        List<string> C50A1;
+        List<string> ir;
+        /// <summary>
+        /// Downloaded page contents waiting for extraction, and their addresses at the same index.
+        /// </summary>
+        List<string> ip = new List<string>();
+        List<string> iq = new List<string>();
         #endregion
         #endregion
 
@@ -244,5 +296,34 @@ namespace BelmeRix
             base.Dispose(disposing);
         }
 
+        /// <summary>
+        /// One tab's crawl job, handed to TabWork.
+        /// </summary>
+        private sealed class C0AA1
+        {
+            public WebPhoneExtracter ym;
+            public List<string> uriList;
+            public bool isSearchEngineEmailCrawling;
+        }
+
+        /// <summary>
+        /// Body of the crawl thread started by mt.
+        /// </summary>
+        private void yx(List<string> uriList, bool isSearchEngineEmailCrawling, int tab)
+        {
+            TabWork tabWork = new TabWork();
+            tabWork.work = new C0AA1 { ym = this, uriList = uriList, isSearchEngineEmailCrawling = isSearchEngineEmailCrawling };
+            tabWork.tab = tab;
+            tabWork.Run();
+        }
+
+        /// <summary>
+        /// Ends a files run the way DoWork ends a crawl.
+        /// </summary>
+        private void ShowHideRichTextbox()
+        {
+            IsCrawling(true);
+            changeTextOnDesign();
+        }
     }
 }
