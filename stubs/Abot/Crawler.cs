@@ -113,7 +113,7 @@ namespace Abot.Crawler
             Raise(ELinksHisotry, new PagesCrawlHistoryArgs { _pagesToCrawl = _queue });
             if (uri != null) _startUris.Add(uri);
             if (_searchEngineMode) _searchHosts = new HashSet<string>(_startUris.Select(u => Norm(u.Host)));
-            lock (_lock) foreach (var p in _queue) _seen.Add(p.Uri.AbsoluteUri);
+            lock (_lock) foreach (var p in _queue.Where(p => p?.Uri != null)) _seen.Add(p.Uri.AbsoluteUri);
             foreach (var u in _startUris) Enqueue(new PageToCrawl(u));
 
             var workers = Enumerable.Range(0, Math.Max(1, Math.Min(100, _cfg.MaxConcurrentThreads)))
@@ -143,14 +143,16 @@ namespace Abot.Crawler
             while (!_end.WaitOne(0))
             {
                 if (_paused) { _end.WaitOne(100); continue; }
+                bool idle;
                 Interlocked.Increment(ref _active);   // before dequeuing, so the end check never misses a taken page
                 try
                 {
-                    if (_queue.TryDequeue(out PageToCrawl page)) Process(page);
-                    else _end.WaitOne(50);
+                    idle = !_queue.TryDequeue(out PageToCrawl page);
+                    if (!idle) Process(page);
                 }
-                catch (Exception ex) { Log.Error("Crawler worker error", ex); }
+                catch (Exception ex) { idle = false; Log.Error("Crawler worker error", ex); }
                 finally { Interlocked.Decrement(ref _active); }
+                if (idle) _end.WaitOne(50);
             }
         }
 

@@ -30,6 +30,7 @@ namespace Stubs.Web
             }
             BaseUrl = "http://127.0.0.1:" + port + "/";
             _listener.Prefixes.Add(BaseUrl);
+            _listener.Prefixes.Add("http://localhost:" + port + "/");   // a second host name on loopback, for "other site" tests
             _listener.Start();
             _thread = new Thread(Listen) { IsBackground = true, Name = "LocalWebServer" };
             _thread.Start();
