@@ -317,9 +317,9 @@ namespace BelmeRix
 
             try
             {
-                // The loop keeps going after IsCrawling turns false for as long as each pass
-                // still takes a page. Already queued pages are drained before the thread ends.
-                while (IsCrawling(false) || yes)
+                // The loop keeps going after IsCrawling turns false for as long as pages are
+                // queued. Already queued pages are drained before the thread ends.
+                while (IsCrawling(false) || yes || ip.Count > 0)
                 {
                     yes = GetProcessingData("", "", ref raw, ref urlAddress, false);
                     if (yes)
