@@ -703,7 +703,7 @@ namespace BelmeRix
             try
             {
                 // This draws a 1-based row number at a fixed offset inside the row header.
-                e.Graphics.DrawString((e.RowIndex + 1).ToString(CultureInfo.InvariantCulture), e.InheritedRowStyle.Font, drawbr, e.RowBounds.Location.X + 10,
+                e.Graphics.DrawString((e.RowIndex + 1).ToString(CultureInfo.InvariantCulture), dataGridView1.Font, drawbr, e.RowBounds.Location.X + 10,
                     e.RowBounds.Location.Y + 4);
             }
             catch (Exception)

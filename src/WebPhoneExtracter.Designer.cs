@@ -407,6 +407,7 @@ namespace BelmeRix
             fy.Name = "fy";
             fy.SelectedIndex = 0;
             fy.SelectedIndexChanged += tabControlE_SelectedIndexChanged;
+            foreach (TabPage page in fy.TabPages) page.Size = new System.Drawing.Size(430, 432);   // the size the pages' anchored controls are placed for
             // 
             // tabKeywords
             // 
@@ -604,8 +605,8 @@ namespace BelmeRix
             Label[] counters = { label17, label22, label18, label23, label19, label25, label20, label24, label21, label26 };
             for (int counter = 0; counter < counters.Length; counter++)
             {
-                counters[counter].Location = new System.Drawing.Point(580 + counter / 4 * 160 + counter % 2 * 85, 4 + counter / 2 % 2 * 21);
-                counters[counter].Size = new System.Drawing.Size(counter % 2 == 0 ? 85 : 70, 18);
+                counters[counter].Location = new System.Drawing.Point(560 + counter / 4 * 145 + counter % 2 * 85, 4 + counter / 2 % 2 * 21);
+                counters[counter].Size = new System.Drawing.Size(counter % 2 == 0 ? 85 : 55, 18);
             }
             label22.Text = label23.Text = label25.Text = label24.Text = label26.Text = "0";
             cz.Anchor = AnchorStyles.Top | AnchorStyles.Right;

@@ -64,7 +64,7 @@ namespace WebPhoneExtracter.Tests
                     open.Tag = "answered";
                     Messages.Add((string)open.GetType().GetField("msgbox_text", Any).GetValue(open));
                     var buttons = (Button[])open.GetType().GetField("buttons", Any).GetValue(open);
-                    bool yesNo = buttons.Any(b => b != null && b.DialogResult == DialogResult.Yes);
+                    bool yesNo = buttons.Any(b => b != null && b.Text == "Yes");
                     DialogResult reply = !yesNo ? DialogResult.OK : Replies.Count > 0 ? Replies.Dequeue() : DialogResult.Yes;
                     open.BeginInvoke((MethodInvoker)(() => open.DialogResult = reply));
                 }
