@@ -374,7 +374,7 @@ namespace BelmeRix
 												select args)
 							{
 								object removed;
-								il.TryRemove(url, out removed);
+								il.TryRemove(url.Substring(1), out removed);
 							}
 							// Keeping the old queue is offered only when the same tab ran last.
 							// Otherwise the user is asked without any keyword check.
@@ -434,6 +434,7 @@ namespace BelmeRix
 								crawler.PreviousCrawledPagesHistory(links_to_crawl, il);
 							}
 						}
+						uriList.RemoveAll(url => url[0] == '-');
 						// tab is copied so the thread uses the tab chosen at start, even if the
 						// selection changes later.
 						mainThread = new Thread(() => yx(uriList, isSearchEngineEmailCrawling, tab));

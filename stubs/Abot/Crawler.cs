@@ -67,6 +67,7 @@ namespace Abot.Crawler
         long _started;
         bool _searchEngineMode;
         volatile bool _paused;
+        Thread _crawlThread;   // the thread in Crawl: pages are handed out only while it runs (the app pauses by suspending it)
 
         public event EventHandler<PageCrawlStartingArgs> PageCrawlStartingAsync;
         public event EventHandler<PageCrawlCompletedArgs> PageCrawlCompletedAsync;
@@ -110,6 +111,7 @@ namespace Abot.Crawler
 
         public int Crawl(Uri uri)
         {
+            _crawlThread = Thread.CurrentThread;
             Raise(ELinksHisotry, new PagesCrawlHistoryArgs { _pagesToCrawl = _queue });
             if (uri != null) _startUris.Add(uri);
             if (_searchEngineMode) _searchHosts = new HashSet<string>(_startUris.Select(u => Norm(u.Host)));
@@ -142,7 +144,7 @@ namespace Abot.Crawler
         {
             while (!_end.WaitOne(0))
             {
-                if (_paused) { _end.WaitOne(100); continue; }
+                if (_paused || (_crawlThread.ThreadState & (System.Threading.ThreadState.Suspended | System.Threading.ThreadState.SuspendRequested)) != 0) { _end.WaitOne(100); continue; }
                 bool idle;
                 Interlocked.Increment(ref _active);   // before dequeuing, so the end check never misses a taken page
                 try
