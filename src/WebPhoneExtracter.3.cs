@@ -390,7 +390,8 @@ namespace BelmeRix
                             {
                                 dataGridView1.FirstDisplayedScrollingRowIndex = 0;
                             }
-                            if (!hr && dataGridView1.RowCount >= DataSaved + settings.iAutoSaveNumRecords)
+                            // Numbers from pages drained after the crawl's final save are saved at once.
+                            if (!hr && (dataGridView1.RowCount >= DataSaved + settings.iAutoSaveNumRecords || !IsCrawling(false)))
                             {
                                 SaveDataToFile();
                             }
@@ -513,7 +514,7 @@ namespace BelmeRix
                         MatchCollection matches = Regex.Matches(numDate, dateRegx);
                         if (matches.Count > 0)
                         {
-                            string[] parts = matches[0].Groups[0].Value.ToLower().Trim().Split('-');
+                            string[] parts = matches[0].Groups[0].Value.ToLower().Trim().Split('-', '.');
                             bool validYear = false;
                             int dayState = 0;
                             if (parts.Length == 3)

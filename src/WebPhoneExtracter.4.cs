@@ -33,7 +33,7 @@ namespace BelmeRix
                     return;
                 }
 
-                if (ir != null && ir.Count > 0 && !ir.Any(word => rawContent.Contains(word)))
+                if (ir != null && ir.Count > 0 && !ir.Any(word => rawContent.ToLower().Contains(word)))
                 {
                     return;
                 }
@@ -186,7 +186,7 @@ namespace BelmeRix
                                         // A number is saved when none of the ia, hz and hy lists
                                         // has entries, or when IsNumberInFilters accepts it.
                                         if ((ia.Count <= 0 && hz.Count <= 0 && hy.Count <= 0) || IsNumberInFilters(splitPhone))
-                                            AddContactToGrid(Regex.Replace(phone.Trim(), @"[^0-9+-]", ""), websitetitle, websiteurl);
+                                            AddContactToGrid(Regex.Replace(splitPhone.Trim(), @"[^0-9+-]", ""), websitetitle, websiteurl);
                                     }
                                 }
                             }

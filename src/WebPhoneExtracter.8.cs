@@ -207,7 +207,7 @@ namespace BelmeRix
                 path = path.Substring(0, path.IndexOf('.'));
                 path = Path.Combine(Path.GetTempPath(), path);
                 Directory.CreateDirectory(path);
-                return path + "\\" + nameTemp;
+                return Path.Combine(path, nameTemp);
             }
             catch (Exception) { }
             return "";

@@ -263,7 +263,7 @@ namespace Abot.Crawler
                 path = path.Substring(0, path.IndexOf('.'));
                 path = Path.Combine(Path.GetTempPath(), path);
                 Directory.CreateDirectory(path);
-                File.WriteAllLines(path + "\\" + "UnprocesssedLinks.dat", _queue.ToArray().Select(p => p.Uri.AbsoluteUri));
+                File.WriteAllLines(Path.Combine(path, "UnprocesssedLinks.dat"), _queue.ToArray().Select(p => p.Uri.AbsoluteUri));
             }
             catch (Exception ex) { Log.Warn("Could not save unprocessed links", ex); }
         }
