@@ -141,6 +141,27 @@ namespace WebPhoneExtracter.Tests
             Pump(200);
         }
 
+        /// <summary>Whether a run is over: not running, no page waiting, the inputs enabled again.</summary>
+        public static bool Idle(BelmeRix.WebPhoneExtracter form)
+        {
+            return !Get<bool>(form, "isRunning") && Get<List<string>>(form, "ip").Count == 0
+                && Get<TabControl>(form, "fy").Controls.Cast<Control>().Concat(Get<Panel>(form, "C20A1").Controls.Cast<Control>()).All(c => c.Enabled);
+        }
+
+        /// <summary>Answers Mono's open/save dialogs: the names typed into the file-name box (quoted
+        /// when several), then its Open/Save button.</summary>
+        public static void AnswerFileDialog(params string[] names)
+        {
+            OnDialog = f =>
+            {
+                if (f.GetType().Name != "DialogForm" || !f.Visible) return false;
+                var box = (ComboBox)Find(f, c => c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown);
+                box.Text = names.Length == 1 ? names[0] : string.Join(" ", names.Select(n => "\"" + n + "\""));
+                ((Button)f.AcceptButton).PerformClick();
+                return true;
+            };
+        }
+
         public static Control Find(Control parent, Func<Control, bool> match)
         {
             foreach (Control child in parent.Controls)

@@ -66,17 +66,11 @@ namespace WebPhoneExtracter.Tests
             App.Click(form, "AddWebsites_Click");
         }
 
-        static bool Idle(BelmeRix.WebPhoneExtracter form)
-        {
-            return !App.Get<bool>(form, "isRunning") && App.Get<List<string>>(form, "ip").Count == 0
-                && App.Get<TabControl>(form, "fy").Controls.Cast<Control>().Concat(App.Get<Panel>(form, "C20A1").Controls.Cast<Control>()).All(c => c.Enabled);
-        }
-
         /// <summary>Clicks Start, answers No to the code-filter question, waits for the run to end by itself.</summary>
         static void Run(BelmeRix.WebPhoneExtracter form)
         {
             Start(form);
-            Assert.True(App.Pump(() => Idle(form), 60000), "the run did not end");
+            Assert.True(App.Pump(() => App.Idle(form), 60000), "the run did not end");
             App.Pump(1000);
         }
 
@@ -166,19 +160,6 @@ namespace WebPhoneExtracter.Tests
         }
 
         /// <summary>Answers Mono's file dialog: types the path into its file-name box and presses Open/Save.</summary>
-        static Func<Form, bool> FileDialog(string path)
-        {
-            return dialog =>
-            {
-                var name = (ComboBox)App.Find(dialog, c => c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown);
-                var ok = (Button)App.Find(dialog, c => c is Button && (c.Text == "Open" || c.Text == "Save"));
-                if (name == null || ok == null) return false;
-                name.Text = path;
-                ok.PerformClick();
-                return true;
-            };
-        }
-
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
@@ -187,7 +168,7 @@ namespace WebPhoneExtracter.Tests
             var form = Open(1, registered);
             string file = Path.Combine(folder, "sites.txt");
             AddWebsites(form, "http://one.example.org http://two.example.org");
-            App.OnDialog = FileDialog(file);
+            App.AnswerFileDialog(file);
             App.Click(form, "SaveWebsites_Click");
             Assert.Equal(registered ? "http://one.example.org\nhttp://two.example.org\n" : null, File.Exists(file) ? File.ReadAllText(file) : null);
             File.WriteAllLines(file, new[] { "http://two.example.org  three.example.org", "", "not_valid http://four.example.org/p.." });
@@ -211,7 +192,7 @@ namespace WebPhoneExtracter.Tests
             App.Click(form, "btnStop_Click");
             Assert.True(App.Get<bool>(form, "isRunning"));
             App.Click(form, "btnStop_Click");
-            Assert.True(App.Pump(() => Idle(form), 30000), "the run did not stop");
+            Assert.True(App.Pump(() => App.Idle(form), 30000), "the run did not stop");
             App.Pump(1000);   // the page taken last from the waiting list
             int count = Rows(form).Length;
             App.Pump(2000);
@@ -241,7 +222,7 @@ namespace WebPhoneExtracter.Tests
             Assert.True(count < 13 && App.Get<bool>(form, "isRunning"));
             App.Click(form, "btnPause_Click");
             Assert.Equal("    Pause", App.Get<Button>(form, "cz").Text);
-            Assert.True(App.Pump(() => Idle(form), 30000), "the run did not end");
+            Assert.True(App.Pump(() => App.Idle(form), 30000), "the run did not end");
             App.Pump(1000);
             Assert.Equal(13, Rows(form).Length);
             Assert.Matches(@"^Time Elapse: 00:00:(0[5-9]|[1-5]\d)$", Text(form, "db"));
@@ -273,7 +254,7 @@ namespace WebPhoneExtracter.Tests
             App.Replies.Enqueue(DialogResult.No);
             App.Click(form, "mt");
             Assert.Equal(message, App.Messages.Last());
-            Assert.True(Idle(form));
+            Assert.True(App.Idle(form));
             App.Close(form);
         }
 

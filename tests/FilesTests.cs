@@ -30,28 +30,9 @@ namespace WebPhoneExtracter.Tests
             folders.Clear();
         }
 
-        /// <summary>Answers the next Mono open/save dialog: names typed into its file-name box (quoted
-        /// when several), then its Open/Save button.</summary>
-        public static void AnswerFileDialog(params string[] names)
-        {
-            App.OnDialog = f =>
-            {
-                if (f.GetType().Name != "DialogForm" || !f.Visible) return false;
-                var box = AllControls(f).OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
-                box.Text = names.Length == 1 ? names[0] : string.Join(" ", names.Select(n => "\"" + n + "\""));
-                ((Button)f.AcceptButton).PerformClick();
-                return true;
-            };
-        }
-
-        static IEnumerable<Control> AllControls(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
-        }
-
         public static void Add(BelmeRix.WebPhoneExtracter form, params string[] paths)
         {
-            AnswerFileDialog(paths);
+            App.AnswerFileDialog(paths);
             App.Click(form, "btnAdd_Click");
             App.OnDialog = null;
         }
@@ -64,13 +45,7 @@ namespace WebPhoneExtracter.Tests
             App.Replies.Enqueue(DialogResult.No);
             App.Click(form, "mt");
             Assert.True(App.Get<Panel>(form, "cv").Visible);
-            if (wait) Assert.True(App.Pump(() => Ended(form), 60000), "the run did not end");
-        }
-
-        public static bool Ended(BelmeRix.WebPhoneExtracter form)
-        {
-            return !App.Get<Panel>(form, "cv").Visible && !(bool)App.Call(form, "IsCrawling", false)
-                && App.Get<TabControl>(form, "fy").Controls.Cast<Control>().All(c => c.Enabled);
+            if (wait) Assert.True(App.Pump(() => App.Idle(form), 60000), "the run did not end");
         }
 
         /// <summary>Grid rows (placeholder row left out) as phone, title, site.</summary>
@@ -219,7 +194,7 @@ namespace WebPhoneExtracter.Tests
             Assert.True((bool)App.Call(form, "IsCrawling", false));
             App.Click(form, "btnStop_Click");
             Assert.Equal("Are you sure to stop the Phone crawler?", App.Messages.Last());
-            Assert.True(FilesRun.Ended(form));
+            Assert.True(App.Idle(form));
             Assert.True(App.Pump(() => !App.Get<System.Threading.Thread>(form, "mainThread").IsAlive, 5000));
             App.Pump(200);
             int count = FilesRun.Rows(form).Count;

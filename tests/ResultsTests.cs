@@ -132,7 +132,7 @@ namespace WebPhoneExtracter.Tests
                     return true;
                 }
                 if (f.GetType().Name != "DialogForm" || !f.Visible) return false;
-                FilesRun.AnswerFileDialog(file);
+                App.AnswerFileDialog(file);
                 return App.OnDialog(f);
             };
         }

@@ -52,7 +52,7 @@ namespace WebPhoneExtracter.Tests
             var clock = System.Diagnostics.Stopwatch.StartNew();
             App.Replies.Enqueue(DialogResult.No);
             App.Click(form, "mt");
-            Assert.True(App.Pump(() => !App.Get<bool>(form, "isRunning") && App.Get<List<string>>(form, "ip").Count == 0, 60000));
+            Assert.True(App.Pump(() => App.Idle(form), 60000));
             long took = clock.ElapsedMilliseconds;
             App.Pump(1500);
             return took;

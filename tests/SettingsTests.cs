@@ -60,12 +60,6 @@ namespace WebPhoneExtracter.Tests
             return form;
         }
 
-        public static bool Idle(W form)
-        {
-            return !App.Get<bool>(form, "isRunning") && App.Get<List<string>>(form, "ip").Count == 0
-                && App.Get<TabControl>(form, "fy").Controls.Cast<Control>().All(c => c.Enabled);
-        }
-
         /// <summary>Start on the tab (No to the code-filter question when it comes); waits for the end.</summary>
         public static void Run(W form, int tab, Func<bool> during = null)
         {
@@ -73,7 +67,7 @@ namespace WebPhoneExtracter.Tests
             if (new[] { "richCountryCode", "richMobileCode", "richLandLineCode" }.All(n => App.Get<RichTextBox>(Of(form), n).Text.Trim() == ""))
                 App.Replies.Enqueue(DialogResult.No);
             App.Click(form, "mt");
-            Assert.True(App.Pump(() => (during != null && during()) || Idle(form), 60000), "the run did not end");
+            Assert.True(App.Pump(() => (during != null && during()) || App.Idle(form), 60000), "the run did not end");
             App.Pump(300);
         }
 
@@ -291,7 +285,7 @@ namespace WebPhoneExtracter.Tests
             };
             App.Get<TabControl>(form, "fy").SelectedIndex = 2;
             App.Click(form, "mt");
-            Assert.True(App.Pump(() => SettingsRun.Idle(form)));
+            Assert.True(App.Pump(() => App.Idle(form)));
             Assert.StartsWith("You have not added(selected) phone filters", App.Messages.Single());
             Assert.Equal(1, tab);
             App.Close(form);
