@@ -591,10 +591,10 @@ namespace BelmeRix
             db.Text = "Time Elapse: 00:00:00";
             dc.AutoEllipsis = true;
             dc.Location = new System.Drawing.Point(6, 25);
-            dc.Size = new System.Drawing.Size(560, 18);
+            dc.Size = new System.Drawing.Size(550, 18);
             dd.ForeColor = System.Drawing.Color.Red;
             dd.Location = new System.Drawing.Point(6, 25);
-            dd.Size = new System.Drawing.Size(560, 18);
+            dd.Size = new System.Drawing.Size(550, 18);
             dd.Text = "No internet connection. The crawl goes on when it is back.";
             dd.Visible = false;
             label17.Text = "Queued URLs:";
