@@ -83,12 +83,6 @@ namespace BelmeRix
             Close();
         }
 
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            DialogResult = DialogResult.Cancel;
-            Close();
-        }
-
         #region Designer Code
         /// <summary>
         /// Clean up any resources being used.
@@ -211,7 +205,7 @@ namespace BelmeRix
             btnCancel.TabIndex = 9;
             btnCancel.Text = "Cancel";
             btnCancel.UseVisualStyleBackColor = true;
-            btnCancel.Click += btnCancel_Click;
+            btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             // 
             // AdvanceSearch
             // 

@@ -120,12 +120,6 @@ namespace BelmeRix
             Close();
         }
 
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            DialogResult = DialogResult.Cancel;
-            Close();
-        }
-
         #region Designer Code
         /// <summary>
         /// Clean up any resources being used.
@@ -268,7 +262,7 @@ namespace BelmeRix
             btnCancel.TabIndex = 11;
             btnCancel.Text = "Cancel";
             btnCancel.UseVisualStyleBackColor = true;
-            btnCancel.Click += btnCancel_Click;
+            btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             // 
             // PhoneFilters
             // 

@@ -68,12 +68,6 @@ namespace BelmeRix
             Close();
         }
 
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            DialogResult = DialogResult.Cancel;
-            Close();
-        }
-
         #region Designer Code
         /// <summary>
         /// Clean up any resources being used.
@@ -180,7 +174,7 @@ namespace BelmeRix
             btnCancel.TabIndex = 8;
             btnCancel.Text = "Cancel";
             btnCancel.UseVisualStyleBackColor = true;
-            btnCancel.Click += btnCancel_Click;
+            btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             // 
             // SearchEngine
             // 
