@@ -178,7 +178,7 @@ namespace BelmeRix
                                     if (settings._dateRegEx.Any() && IsDateNumber(splitPhone))
                                         continue;
 
-                                    if (B60AA.Count > 0 && !Regex.Match(splitPhone, @"([+(]?\d{0,2}[)]?)").Success && !B60AA.Any((r) => Regex.Match(splitPhone, r).Success))
+                                    if (B60AA.Count > 0 && !B60AA.Any((r) => Regex.Match(splitPhone, r).Success))
                                        continue;
 
                                     if (splitPhone.Count(Char.IsDigit) <= maxPhoneLength)
@@ -202,7 +202,7 @@ namespace BelmeRix
                                     if (settings._dateRegEx.Any() && IsDateNumber(morematches[mc].Groups[0].Value))
                                         continue;
 
-                                    if (B60AA.Count > 0 && !Regex.Match(phone, @"([+(]?\d{0,2}[)]?)").Success && !B60AA.Any((r) => Regex.Match(phone, r).Success))
+                                    if (B60AA.Count > 0 && !B60AA.Any((r) => Regex.Match(phone, r).Success))
                                        continue;
 
                                     if (phone.Count(Char.IsDigit) <= maxPhoneLength)
@@ -227,7 +227,7 @@ namespace BelmeRix
                             if (settings._dateRegEx.Any() && IsDateNumber(m.Groups[0].Value))
                                 continue;
 
-                            if (B60AA.Count > 0 && !Regex.Match(phone, @"([+(]?\d{0,2}[)]?)").Success && !B60AA.Any((r) => Regex.Match(phone, r).Success))
+                            if (B60AA.Count > 0 && !B60AA.Any((r) => Regex.Match(phone, r).Success))
                                continue;
 
                             if (phone.Count(Char.IsDigit) <= maxPhoneLength)
