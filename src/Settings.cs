@@ -657,7 +657,45 @@ namespace BelmeRix
         //Cancel changes of the settings
         private void BtnCancelSettings(object obj, System.EventArgs ea)
         {
+            // Start reads the boxes (LoadSettings), so they get back the values they had when the
+            // dialog opened. Combo boxes and lists come first: choosing a country reloads the code
+            // boxes, and checking a domain writes the domain summary box.
+            foreach (var kept in _shownValues)
+            {
+                if (kept.Key is ComboBox box) box.SelectedIndex = (int)kept.Value;
+                else if (kept.Key is CheckBox check) check.Checked = (bool)kept.Value;
+                else if (kept.Value is bool[] flags)
+                {
+                    var items = ((ListView)kept.Key).Items;
+                    for (int i = 0; i < flags.Length && i < items.Count; i++) items[i].Checked = flags[i];
+                }
+                else kept.Key.Text = (string)kept.Value;
+            }
             Close();
+        }
+
+        // The boxes' values when the dialog was last opened, for Cancel.
+        private readonly List<KeyValuePair<Control, object>> _shownValues = new List<KeyValuePair<Control, object>>();
+
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (!Visible)
+                return;
+            _shownValues.Clear();
+            KeepValues(Controls);
+        }
+
+        private void KeepValues(Control.ControlCollection controls)
+        {
+            foreach (Control c in controls)
+            {
+                if (c is ComboBox box) _shownValues.Insert(0, new KeyValuePair<Control, object>(c, box.SelectedIndex));
+                else if (c is CheckBox check) _shownValues.Add(new KeyValuePair<Control, object>(c, check.Checked));
+                else if (c is TextBoxBase) _shownValues.Add(new KeyValuePair<Control, object>(c, c.Text));
+                else if (c is ListView list) _shownValues.Insert(0, new KeyValuePair<Control, object>(c, list.Items.Cast<ListViewItem>().Select(i => i.Checked).ToArray()));
+                KeepValues(c.Controls);
+            }
         }
 
 

@@ -147,8 +147,9 @@ namespace WebPhoneExtracter.Tests
         public void CancelDropsTheChangeApplyKeepsItForTheNextRun()
         {
             var form = SettingsRun.Open();
-            SettingsRun.InDialog(form, s => { SettingsRun.Set(s, "cmbBoxPhoneMinLen=7"); App.Click(s, "BtnCancelSettings"); });
-            Assert.Equal(8, SettingsRun.Of(form).PhoneMinLen);
+            SettingsRun.InDialog(form, s => { SettingsRun.Set(s, "cmbBoxPhoneMinLen=7;comboBoxCountry=United Kingdom"); App.Click(s, "BtnCancelSettings"); });
+            Assert.Empty(SettingsRun.FilesRun(form, "Call 123-4567 now"));
+            Assert.Equal("", App.Get<RichTextBox>(SettingsRun.Of(form), "richMobileCode").Text);
             SettingsRun.InDialog(form, s => { SettingsRun.Set(s, "cmbBoxPhoneMinLen=7"); App.Click(s, "BtnApplySettings"); });
             Assert.Equal(new[] { "123-4567" }, SettingsRun.FilesRun(form, "Call 123-4567 now"));
             App.Close(form);
@@ -342,6 +343,18 @@ namespace WebPhoneExtracter.Tests
         public void OmitAndPageWords(string changes, string text, string expected)
         {
             Collects(changes, text, expected);
+        }
+
+        [Fact]
+        public void UserRegexesFromPhoneFiltersKeepOnlyTheNumbersMatchingOne()
+        {
+            SettingsRun.Restoring(() =>
+            {
+                File.WriteAllText("PhoneFilters.dat", "^0161\r\n^0113\r\n");
+                var form = SettingsRun.Open();
+                Assert.Equal("01614960000 01134960000", string.Join(" ", SettingsRun.FilesRun(form, "0207 946 0958; 0161 496 0000; 0113 496 0000")));
+                App.Close(form);
+            });
         }
 
         [Theory]
