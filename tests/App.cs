@@ -148,6 +148,13 @@ namespace WebPhoneExtracter.Tests
                 && Get<TabControl>(form, "fy").Controls.Cast<Control>().Concat(Get<Panel>(form, "C20A1").Controls.Cast<Control>()).All(c => c.Enabled);
         }
 
+        /// <summary>The results grid's rows (the new row left out) as phone, title, site.</summary>
+        public static List<string[]> Rows(BelmeRix.WebPhoneExtracter form)
+        {
+            return Get<DataGridView>(form, "dataGridView1").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
+                .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => "" + c.Value).ToArray()).ToList();
+        }
+
         /// <summary>Answers Mono's open/save dialogs: the names typed into the file-name box (quoted
         /// when several), then its Open/Save button.</summary>
         public static void AnswerFileDialog(params string[] names)

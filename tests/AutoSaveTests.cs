@@ -35,8 +35,7 @@ namespace WebPhoneExtracter.Tests
 
         static List<string> Rows(W form)
         {
-            return App.Get<DataGridView>(form, "dataGridView1").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
-                .Select(r => r.Cells[0].Value + "," + r.Cells[1].Value + "," + r.Cells[2].Value).ToList();
+            return App.Rows(form).Select(r => string.Join(",", r)).ToList();
         }
 
         static IEnumerable<string> Items(W form, string list) { return App.Get<ListView>(form, list).Items.Cast<ListViewItem>().Select(i => i.Text); }

@@ -82,12 +82,6 @@ namespace WebPhoneExtracter.Tests
             Assert.False(App.Get<TabControl>(form, "fy").SelectedTab.Enabled);
         }
 
-        static string[][] Rows(BelmeRix.WebPhoneExtracter form)
-        {
-            return App.Get<DataGridView>(form, "dataGridView1").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
-                .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => "" + c.Value).ToArray()).ToArray();
-        }
-
         static string Text(BelmeRix.WebPhoneExtracter form, string label)
         {
             return App.Get<Label>(form, label).Text;
@@ -100,7 +94,7 @@ namespace WebPhoneExtracter.Tests
             App.Get<ComboBox>(form, "gg").SelectedItem = "1";
             AddWebsites(form, server.BaseUrl + "a.html");
             Run(form);
-            var rows = Rows(form);
+            var rows = App.Rows(form);
             Assert.Equal(new[] { "020-7946-0001", "020-7946-0002", "020-7946-0003" }, rows.Select(r => r[0]).OrderBy(n => n));
             Assert.Contains(new[] { "020-7946-0001", "Alpha", server.BaseUrl + "a.html" }, rows);
             Assert.Contains(new[] { "020-7946-0003", "Gamma", other + "c.html" }, rows);
@@ -121,7 +115,7 @@ namespace WebPhoneExtracter.Tests
             App.Get<ComboBox>(form, "gc").SelectedItem = threads;
             AddWebsites(form, server.BaseUrl + "a.html");
             Run(form);
-            Assert.Equal(numbers.Split(' ').Select(n => "020-7946-" + n), Rows(form).Select(r => r[0]).OrderBy(n => n));
+            Assert.Equal(numbers.Split(' ').Select(n => "020-7946-" + n), App.Rows(form).Select(r => r[0]).OrderBy(n => n));
             var config = App.Get<Abot.Poco.CrawlConfiguration>(App.Get<object>(form, "crawler"), "_cfg");
             Assert.Equal(int.Parse(threads), config.MaxConcurrentThreads);
             Assert.Equal(mode == "gh" ? 0 : 2, config.MaxCrawlDepth);
@@ -187,16 +181,16 @@ namespace WebPhoneExtracter.Tests
             Delay(form, "400");
             AddWebsites(form, server.BaseUrl + "hub.html");
             Start(form);
-            Assert.True(App.Pump(() => Rows(form).Length >= 3, 20000));
+            Assert.True(App.Pump(() => App.Rows(form).Count >= 3, 20000));
             App.Replies.Enqueue(DialogResult.No);
             App.Click(form, "btnStop_Click");
             Assert.True(App.Get<bool>(form, "isRunning"));
             App.Click(form, "btnStop_Click");
             Assert.True(App.Pump(() => App.Idle(form), 30000), "the run did not stop");
             App.Pump(1000);   // the page taken last from the waiting list
-            int count = Rows(form).Length;
+            int count = App.Rows(form).Count;
             App.Pump(2000);
-            Assert.Equal(count, Rows(form).Length);
+            Assert.Equal(count, App.Rows(form).Count);
             Assert.InRange(count, 3, 10);
             Assert.False(App.Get<Label>(form, "C30A1").Visible);
             Assert.Equal(2, App.Messages.Count(m => m == "Are you sure to stop the Phone crawler?"));
@@ -212,19 +206,19 @@ namespace WebPhoneExtracter.Tests
             App.Get<ComboBox>(form, "gc").SelectedItem = "2";
             AddWebsites(form, server.BaseUrl + "hub.html");
             Start(form);
-            Assert.True(App.Pump(() => Rows(form).Length >= 2, 20000));
+            Assert.True(App.Pump(() => App.Rows(form).Count >= 2, 20000));
             App.Click(form, "btnPause_Click");
             Assert.Equal("      Resume", App.Get<Button>(form, "cz").Text);
             App.Pump(2000);
-            int count = Rows(form).Length;
+            int count = App.Rows(form).Count;
             App.Pump(3000);
-            Assert.Equal(count, Rows(form).Length);
+            Assert.Equal(count, App.Rows(form).Count);
             Assert.True(count < 13 && App.Get<bool>(form, "isRunning"));
             App.Click(form, "btnPause_Click");
             Assert.Equal("    Pause", App.Get<Button>(form, "cz").Text);
             Assert.True(App.Pump(() => App.Idle(form), 30000), "the run did not end");
             App.Pump(1000);
-            Assert.Equal(13, Rows(form).Length);
+            Assert.Equal(13, App.Rows(form).Count);
             Assert.Matches(@"^Time Elapse: 00:00:(0[5-9]|[1-5]\d)$", Text(form, "db"));
             App.Close(form);
         }
@@ -239,7 +233,7 @@ namespace WebPhoneExtracter.Tests
             sites.Items.Add(other + "d.html");
             sites.Items.Add("-" + server.BaseUrl + "b.html").Checked = true;
             Run(form);
-            Assert.Equal(new[] { new[] { "020-7946-0003", "Gamma", server.BaseUrl + "c.html" } }, Rows(form));
+            Assert.Equal(new[] { new[] { "020-7946-0003", "Gamma", server.BaseUrl + "c.html" } }, App.Rows(form));
             App.Close(form);
         }
 
@@ -265,16 +259,16 @@ namespace WebPhoneExtracter.Tests
             App.Get<ComboBox>(form, "gg").SelectedItem = "1";
             AddWebsites(form, server.BaseUrl + "a.html");
             Run(form);
-            Assert.Equal(3, Rows(form).Length);
+            Assert.Equal(3, App.Rows(form).Count);
             App.Replies.Enqueue(DialogResult.Yes);   // clear the numbers
             App.Replies.Enqueue(DialogResult.No);    // but keep the crawl history
             App.Click(form, "btnClear_Click");
             App.Get<CheckBox>(form, "B20AA").Checked = true;
             Run(form);
-            Assert.Empty(Rows(form));
+            Assert.Empty(App.Rows(form));
             AddWebsites(form, "-" + server.BaseUrl + "a.html");   // drop a.html from the history: crawl it again
             Run(form);
-            Assert.Equal(new[] { "020-7946-0001" }, Rows(form).Select(r => r[0]));
+            Assert.Equal(new[] { "020-7946-0001" }, App.Rows(form).Select(r => r[0]));
             App.Close(form);
         }
 
@@ -288,7 +282,7 @@ namespace WebPhoneExtracter.Tests
             App.Get<ComboBox>(form, "gg").SelectedItem = "1";
             AddWebsites(form, server.BaseUrl + "big.html");
             Run(form);
-            Assert.Equal(registered ? 601 : 600, Rows(form).Length);   // a.html's number only when registered
+            Assert.Equal(registered ? 601 : 600, App.Rows(form).Count);   // a.html's number only when registered
             string limit = App.Get<string>(form, "trialLimitMessage");
             Assert.Equal(registered ? 0 : 1, App.Messages.Count(m => m == limit));
             Assert.Equal(!registered, App.Get<ToolStripButton>(form, "btnSendToPanel").Visible);

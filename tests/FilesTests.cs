@@ -48,17 +48,9 @@ namespace WebPhoneExtracter.Tests
             if (wait) Assert.True(App.Pump(() => App.Idle(form), 60000), "the run did not end");
         }
 
-        /// <summary>Grid rows (placeholder row left out) as phone, title, site.</summary>
-        public static List<string[]> Rows(BelmeRix.WebPhoneExtracter form)
-        {
-            var grid = App.Get<DataGridView>(form, "dataGridView1");
-            return grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
-                .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => c.Value?.ToString()).ToArray()).ToList();
-        }
-
         public static List<string> Numbers(BelmeRix.WebPhoneExtracter form)
         {
-            return Rows(form).Select(r => r[0]).OrderBy(n => n).ToList();
+            return App.Rows(form).Select(r => r[0]).OrderBy(n => n).ToList();
         }
 
         /// <summary>Writes an HTML, a TXT and a CSV file with these numbers; returns their paths.</summary>
@@ -171,7 +163,7 @@ namespace WebPhoneExtracter.Tests
             FilesRun.Start(form, lineByLine);
 
             Assert.Equal(written.Select(n => Regex.Replace(n, "[^0-9+-]", "")).OrderBy(n => n), FilesRun.Numbers(form));
-            var rows = FilesRun.Rows(form);
+            var rows = App.Rows(form);
             Assert.Equal(3, rows.Count(r => r[1] == "Acme contacts"));
             Assert.All(rows, r => Assert.Equal("", r[2]));
             Assert.Empty(App.Messages.Skip(1));
@@ -187,7 +179,7 @@ namespace WebPhoneExtracter.Tests
             var written = new List<string>();
             FilesRun.Add(form, FilesRun.WriteBigFile(dir, 200000, 2000, written));
             FilesRun.Start(form, lineByLine: true, wait: false);
-            Assert.True(App.Pump(() => FilesRun.Rows(form).Count > 0));
+            Assert.True(App.Pump(() => App.Rows(form).Count > 0));
 
             App.Replies.Enqueue(DialogResult.No);
             App.Click(form, "btnStop_Click");
@@ -197,9 +189,9 @@ namespace WebPhoneExtracter.Tests
             Assert.True(App.Idle(form));
             Assert.True(App.Pump(() => !App.Get<System.Threading.Thread>(form, "mainThread").IsAlive, 5000));
             App.Pump(200);
-            int count = FilesRun.Rows(form).Count;
+            int count = App.Rows(form).Count;
             App.Pump(1000);
-            Assert.Equal(count, FilesRun.Rows(form).Count);
+            Assert.Equal(count, App.Rows(form).Count);
             Assert.InRange(count, 1, written.Count - 1);
             App.Close(form);
         }
@@ -216,7 +208,7 @@ namespace WebPhoneExtracter.Tests
             FilesRun.Add(form, later, first);
             FilesRun.Start(form);
             Assert.Contains(App.Get<string>(form, "trialLimitMessage"), App.Messages);
-            Assert.Equal(520, FilesRun.Rows(form).Count);
+            Assert.Equal(520, App.Rows(form).Count);
             Assert.DoesNotContain("09994960001", FilesRun.Numbers(form));
             App.Close(form);
         }

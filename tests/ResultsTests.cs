@@ -38,7 +38,7 @@ namespace WebPhoneExtracter.Tests
             File.WriteAllText(txt, "Leeds 0161 496 0103 desk\nShort 0113 496 01 line\nUS +1 555 010 2202 office\n");
             FilesRun.Add(form, txt, html);
             FilesRun.Start(form);
-            Assert.Equal(Filled, FilesRun.Rows(form));
+            Assert.Equal(Filled, App.Rows(form));
             App.Messages.Clear();
             return form;
         }
@@ -64,7 +64,7 @@ namespace WebPhoneExtracter.Tests
                 return true;
             };
             App.Click(form, "btnFilterPhone_Click");
-            Assert.Equal(left.Split('|'), FilesRun.Rows(form).Select(r => r[0]));
+            Assert.Equal(left.Split('|'), App.Rows(form).Select(r => r[0]));
             App.Close(form);
         }
 
@@ -77,20 +77,20 @@ namespace WebPhoneExtracter.Tests
             App.Set(form, "links_to_crawl", new ConcurrentQueue<Abot.Poco.PageToCrawl>());
             App.Replies.Enqueue(DialogResult.No);
             App.Click(form, "btnClear_Click");
-            Assert.Equal(5, FilesRun.Rows(form).Count);
+            Assert.Equal(5, App.Rows(form).Count);
 
             App.Replies.Enqueue(DialogResult.Yes);
             App.Replies.Enqueue(DialogResult.No);
             App.Click(form, "btnClear_Click");
-            Assert.Empty(FilesRun.Rows(form));
+            Assert.Empty(App.Rows(form));
             Assert.Same(il, App.Get<ConcurrentDictionary<string, object>>(form, "il"));
             Assert.NotNull(App.Get<object>(form, "links_to_crawl"));
             // The numbers already seen are forgotten with the grid: the same files give them again.
             FilesRun.Start(form);
-            Assert.Equal(Filled, FilesRun.Rows(form));
+            Assert.Equal(Filled, App.Rows(form));
 
             App.Click(form, "btnClear_Click");
-            Assert.Empty(FilesRun.Rows(form));
+            Assert.Empty(App.Rows(form));
             Assert.Empty(App.Get<ConcurrentDictionary<string, object>>(form, "il"));
             Assert.Null(App.Get<object>(form, "links_to_crawl"));
             string list = "Are you sure to clear the Phone Numbers list?", history = "Would like to clear crawl history?";

@@ -60,8 +60,7 @@ namespace WebPhoneExtracter.Tests
 
         static string[] Column(BelmeRix.WebPhoneExtracter form, int column)
         {
-            return App.Get<DataGridView>(form, "dataGridView1").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
-                .Select(r => (string)r.Cells[column].Value).OrderBy(v => v).ToArray();
+            return App.Rows(form).Select(r => r[column]).OrderBy(v => v).ToArray();
         }
 
         /// <summary>Answers the first modal form of type T with the given action.</summary>

@@ -84,7 +84,7 @@ namespace WebPhoneExtracter.Tests
 
         public static void AddWebsite(W form, string url) { App.Get<TextBox>(form, "fl").Text = url; App.Click(form, "AddWebsites_Click"); }
 
-        public static List<string> Numbers(W form) { return App.Get<DataGridView>(form, "dataGridView1").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => "" + r.Cells[0].Value).ToList(); }
+        public static List<string> Numbers(W form) { return App.Rows(form).Select(r => r[0]).ToList(); }
 
         /// <summary>Serves pages "name|title|text|links" (BASE/ and OTHER/: this server by 127.0.0.1 and by localhost).</summary>
         public static Stubs.Web.LocalWebServer Site(params string[] pages)
