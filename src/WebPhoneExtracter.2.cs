@@ -248,9 +248,8 @@ namespace BelmeRix {
                 // listed.
                 foreach (string line in lines.Where(entry => entry.IndexOf(@"section", StringComparison.OrdinalIgnoreCase) >= 0).Where(entry => entry.Contains("[")).Where(entry => entry.Contains("]"))) {
                     string section = line.Replace(']', ' ').Replace('[', ' ').Trim();
-                    // One 10000-byte buffer serves both reads of the section. The decoded string
-                    // still carries the trailing zero bytes and any text left over from the longer
-                    // of the two reads.
+                    // One 10000-byte buffer serves both reads of the section; each read decodes
+                    // only the bytes it returned.
                     byte[] buffer = new byte[10000];
                     // Index 5 is the default image. The checks run in order, so a name that
                     // matches more than one word, such as one holding both "bing" and "mail",
@@ -277,10 +276,8 @@ namespace BelmeRix {
                     // The ini path is built from the base directory, while File.Exists above
                     // checks "se.ini" against the current directory. The two refer to the same
                     // file only while both directories are the same.
-                    GetPrivateProfileString(section, "Country", "", buffer, 10000, AppDomain.CurrentDomain.BaseDirectory + "se.ini");
-                    item.SubItems.Add(Encoding.Default.GetString(buffer));
-                    GetPrivateProfileString(section, "URL", "", buffer, 10000, AppDomain.CurrentDomain.BaseDirectory + "se.ini");
-                    item.SubItems.Add(Encoding.Default.GetString(buffer));
+                    item.SubItems.Add(Encoding.Default.GetString(buffer, 0, GetPrivateProfileString(section, "Country", "", buffer, 10000, AppDomain.CurrentDomain.BaseDirectory + "se.ini")));
+                    item.SubItems.Add(Encoding.Default.GetString(buffer, 0, GetPrivateProfileString(section, "URL", "", buffer, 10000, AppDomain.CurrentDomain.BaseDirectory + "se.ini")));
                     // Only Google engines whose country text holds "International" start checked;
                     // every other engine starts unchecked.
                     if (item.SubItems[1].Text.IndexOf(@"International", StringComparison.OrdinalIgnoreCase) >= 0 && item.SubItems[0].Text.IndexOf(@"Google", StringComparison.OrdinalIgnoreCase) >= 0) {

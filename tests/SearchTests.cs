@@ -182,7 +182,7 @@ namespace WebPhoneExtracter.Tests
                 "Yahoo Search Section|International|9", "Ask Search Section|International|0", "Baidu Search Section|China|2",
                 "Mail Search Section|Russia|6", "Yandex Search Section|Russia|10", "Rambler Search Section|Russia|7" };
             var items = Engines(form).Items.Cast<ListViewItem>().ToList();
-            Assert.Equal(expected, items.Select(i => i.Text + "|" + i.SubItems[1].Text.TrimEnd('\0') + "|" + i.ImageIndex));
+            Assert.Equal(expected, items.Select(i => i.Text + "|" + i.SubItems[1].Text + "|" + i.ImageIndex), StringComparer.Ordinal);
             Assert.Equal(new[] { 0 }, items.Where(i => i.Checked).Select(i => i.Index));
             Assert.All(items, i => Assert.StartsWith("http://", i.SubItems[2].Text));
             App.Close(form);
