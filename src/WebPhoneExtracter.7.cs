@@ -748,12 +748,13 @@ namespace BelmeRix
                     if (dataGridView1.Rows[i].Cells[0].Value != null)
                     {
                         // Commas are replaced and line breaks removed so each grid row stays one
-                        // CSV record of phone, title and site.
+                        // CSV record of phone, title and site. A row typed into the grid has no
+                        // title or site; those fields are left empty.
                         sbStri.Append(dataGridView1.Rows[i].Cells[0].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
                         sbStri.Append(",");
-                        sbStri.Append(dataGridView1.Rows[i].Cells[1].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+                        sbStri.Append(Convert.ToString(dataGridView1.Rows[i].Cells[1].Value).Replace(',', ';').Replace(Environment.NewLine, ""));
                         sbStri.Append(",");
-                        sbStri.Append(dataGridView1.Rows[i].Cells[2].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+                        sbStri.Append(Convert.ToString(dataGridView1.Rows[i].Cells[2].Value).Replace(',', ';').Replace(Environment.NewLine, ""));
 
                         sbStri.AppendLine("");
                         flush++;
@@ -789,7 +790,10 @@ namespace BelmeRix
             }
             catch (Exception)
             {
-
+                // A failed pass leaves the file closed and lets the next pass run.
+                writer?.Close();
+                writer = null;
+                isSaving = false;
             }
         }
    }

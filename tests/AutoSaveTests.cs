@@ -173,6 +173,19 @@ namespace WebPhoneExtracter.Tests
         }
 
         [Fact]
+        public void AutoSaveWritesATypedRowAndSavesAgainAfterAFailedPass()
+        {
+            Clean();
+            var form = App.Start(true);
+            App.Get<DataGridView>(form, "dataGridView1").Rows.Add("0113 496 0000");   // typed by the user: no title, no site
+            using (File.Open(Nu("GridData.csv"), FileMode.Create, FileAccess.ReadWrite, FileShare.None))   // held by another program
+                App.Call(form, "SaveDataToFile");
+            App.Call(form, "SaveDataToFile");
+            Assert.Equal(new[] { "0113 496 0000,," }, Lines("GridData.csv"));
+            App.Close(form);
+        }
+
+        [Fact]
         public void OpenDataFolderMakesTheFolder()
         {
             string folder = Path.GetDirectoryName(Nu("x"));
