@@ -270,7 +270,7 @@ namespace BelmeRix
             {
                 return;
             }
-            if (!dataGridView1.CurrentRow.Cells[2].Value.ToString().Contains("http://"))
+            if (!dataGridView1.CurrentRow.Cells[2].Value.ToString().Contains("http://") && !dataGridView1.CurrentRow.Cells[2].Value.ToString().Contains("https://"))
             {
                 OpenUrl("http://" + dataGridView1.CurrentRow.Cells[2].Value);
                 return;

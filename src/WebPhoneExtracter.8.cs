@@ -29,8 +29,8 @@ namespace BelmeRix
         private static ConcurrentDictionary<string, object> il = new ConcurrentDictionary<string, object>();
 
         /// <summary>
-        /// Runs on a worker thread (started by ny), so the overlay label is only touched through
-        /// Invoke; the grid and text boxes are set directly from this thread.
+        /// Runs on a worker thread (started by ny), so the overlay label, the grid and the counters
+        /// are only touched through Invoke.
         /// </summary>
         private void ns()
         {
@@ -61,16 +61,19 @@ namespace BelmeRix
                                      select rec;
                     foreach (var rec in result)
                     {
-                        // Inserts just above the last row, which keeps the grid's new-entry row at
-                        // the bottom.
-                        hl = dataGridView1.RowCount - 1;
-                        dataGridView1.Rows.Insert(hl, new object[] { });
-                        dataGridView1[0, hl].Value = rec.Length > 0 ? rec[0].Replace(Environment.NewLine, "") : "";
-                        dataGridView1[1, hl].Value = rec.Length > 1 ? rec[1].Replace(Environment.NewLine, "") : "";
-                        dataGridView1[2, hl].Value = rec.Length > 2 ? rec[2].Replace(Environment.NewLine, "") : "";
+                        dataGridView1.Invoke((MethodInvoker)delegate
+                        {
+                            // Inserts just above the last row, which keeps the grid's new-entry row at
+                            // the bottom.
+                            hl = dataGridView1.RowCount - 1;
+                            dataGridView1.Rows.Insert(hl, new object[] { });
+                            dataGridView1[0, hl].Value = rec.Length > 0 ? rec[0].Replace(Environment.NewLine, "") : "";
+                            dataGridView1[1, hl].Value = rec.Length > 1 ? rec[1].Replace(Environment.NewLine, "") : "";
+                            dataGridView1[2, hl].Value = rec.Length > 2 ? rec[2].Replace(Environment.NewLine, "") : "";
+                        });
 
                         if(rec.Length > 2 && rec[2]!="")
-                            pageCache.TryAdd(new Uri(rec[2].Contains("http://")? rec[2] : "http://" + rec[2]).Host, null);
+                            pageCache.TryAdd(new Uri(rec[2].Contains("http://") || rec[2].Contains("https://") ? rec[2] : "http://" + rec[2]).Host, null);
                     }
 
                     path = nu("stats.dat");
@@ -83,10 +86,13 @@ namespace BelmeRix
                             try
                             {
                                 var data = i.Split(';');
-                                label22.Text = data[0];
-                                label25.Text = data[2];
-                                label24.Text = data[3];
-                                label26.Text = data[4];
+                                dataGridView1.Invoke((MethodInvoker)delegate
+                                {
+                                    label22.Text = data[0];
+                                    label25.Text = data[2];
+                                    label24.Text = data[3];
+                                    label26.Text = data[4];
+                                });
                                 break;
                             }
                             catch (Exception) { }
@@ -94,7 +100,7 @@ namespace BelmeRix
                     }
                     // The saved result count is overwritten by the number of rows actually
                     // restored, not counting the new-entry row.
-                    label24.Text = (dataGridView1.Rows.Count - 1).ToString();
+                    dataGridView1.Invoke((MethodInvoker)delegate { label24.Text = (dataGridView1.Rows.Count - 1).ToString(); });
                 }
 
                 path = nu("LinksProcessed.dat");
@@ -136,7 +142,7 @@ namespace BelmeRix
                         }
                     }
 
-                    label22.Text = links_to_crawl.Count.ToString();
+                    dataGridView1.Invoke((MethodInvoker)delegate { label22.Text = links_to_crawl.Count.ToString(); });
                 }
 
                 // The label text is reset to the stop message because the same label is reused as

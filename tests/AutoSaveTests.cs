@@ -129,7 +129,7 @@ namespace WebPhoneExtracter.Tests
         }
 
         [Theory]
-        [InlineData(true, "02079460958,Acme,http://acme.example/|plumber york|http://acme.example")]
+        [InlineData(true, "02079460957,Beta,https://beta.example/|02079460958,Acme,http://acme.example/|plumber york|http://acme.example")]
         [InlineData(false, "")]
         public void LoadLastSearchAndDataAtStartWhenRegistered(bool registered, string restored)
         {
@@ -139,11 +139,13 @@ namespace WebPhoneExtracter.Tests
                 var form = App.Start();
                 SettingsRun.InDialog(form, s => { SettingsRun.Set(s, "checkBoxLoadLastSearchAndData=True"); App.Click(s, "BtnSaveCode"); App.Click(s, "BtnApplySettings"); });
                 App.Close(form);
-                File.WriteAllText(Nu("GridData.csv"), "02079460958,Acme,http://acme.example/\n");
+                File.WriteAllText(Nu("GridData.csv"), "02079460957,Beta,https://beta.example/\n02079460958,Acme,http://acme.example/\n");
                 File.WriteAllText(Nu("SearchSettings.dat"), "***#####([Keyword]***#####)\nplumber york^!~\n***#####([WebSitesList]***#####)\nhttp://acme.example^!~\n");
                 form = App.Start(registered);
-                App.Pump(() => Rows(form).Count > 0, 3000);
+                var sites = App.Get<ConcurrentDictionary<string, object>>(form, "pageCache");   // each row's host, after its row
+                App.Pump(() => sites.Count > 1, 3000);
                 Assert.Equal(restored, string.Join("|", Rows(form).Concat(Items(form, "fu")).Concat(Items(form, "fn"))));
+                Assert.Equal(registered ? "acme.example|beta.example" : "", string.Join("|", sites.Keys.OrderBy(k => k)));
                 App.Close(form);
             });
         }
