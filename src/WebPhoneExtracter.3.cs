@@ -68,6 +68,13 @@ namespace BelmeRix
             {
                 crawler.IsSameDomain(0);//fetch records from searched,exclude,include url will be crawl same domain and subdomain URLs.
             }
+            // Every address was invalid and removed: nothing to crawl, the run ends here.
+            if (urlList.Count == 0)
+            {
+                IsCrawling(true);
+                app.changeTextOnDesign();
+                return;
+            }
 
             Uri uriForCrawler = ChkAndGetUrlForCrawler(urlList[urlList.Count - 1]);
             urlList.RemoveAt(urlList.Count - 1);
@@ -265,12 +272,11 @@ namespace BelmeRix
             enableBackNextButtons(true);
             try
             {
-                if (iy == null)
+                if (iy != null)
                 {
-                    return;
+                    iy.Close();
+                    iy = null;
                 }
-                iy.Close();
-                iy = null;
 
                 if (writer == null)
                 {

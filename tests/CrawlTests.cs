@@ -253,6 +253,18 @@ namespace WebPhoneExtracter.Tests
         }
 
         [Fact]
+        public void SameSiteModeWithOnlyInvalidAddressesReportsThemAndEndsTheRun()
+        {
+            var form = Open(1);
+            App.Get<RadioButton>(form, "gd").Checked = true;
+            AddWebsites(form, "http://127.0.0.1:99999/a.html");   // passes the list's check, but no port is that high
+            Start(form);
+            Assert.True(App.Pump(() => App.Idle(form), 20000), "the run did not end");
+            Assert.StartsWith("Invalid URL:http://127.0.0.1:99999/a.html Exception ", App.Messages.Last());
+            App.Close(form);
+        }
+
+        [Fact]
         public void ContinueTheLastCrawlSkipsPagesCrawledBeforeExceptDashEntries()
         {
             var form = Open(1);
