@@ -371,9 +371,7 @@ namespace BelmeRix {
                 if (!Regex.Match(url.Trim(), @"(http|ftp|https):\/\/[\w\-_]+(\.[\w\-_]+)+([\w\-\.,@?^=%&amp;:/~\+#]*[\w\-\@?^=%&amp;/~\+#])?").Success) {
                     MessageBox.Show("URL is not valid: " + word.Trim());
                 } else {
-                    existing = fn.FindItemWithText(url.Trim());
-                    // FindItemWithText matches by prefix, so a URL that begins another already
-                    // listed is reported as a duplicate.
+                    existing = FindItemWithWholeText(fn, url.Trim());
                     if (existing == null || !fn.Items.Contains(existing)) {
                         fn.Items.Add(new ListViewItem(url.Trim()));
                     } else {
@@ -423,7 +421,7 @@ namespace BelmeRix {
                     if (!Regex.Match(url.Trim(), @"(http|ftp|https):\/\/[\w\-_]+(\.[\w\-_]+)+([\w\-\.,@?^=%&amp;:/~\+#]*[\w\-\@?^=%&amp;/~\+#])?").Success) {
                         continue;
                     }
-                    existing = fn.FindItemWithText(url.Trim());
+                    existing = FindItemWithWholeText(fn, url.Trim());
                     if (existing == null) {
                         fn.Items.Add(new ListViewItem(url.Trim()));
                     } else if (!fn.Items.Contains(existing)) {
@@ -477,7 +475,7 @@ namespace BelmeRix {
             if (text.Length <= 0) {
                 return;
             }
-            string[] keywords = text.Split(new[] { '\n' });
+            string[] keywords = text.Replace("\r", "").Split(new[] { '\n' });
             ListViewItem existing;
             foreach (string keyword in keywords) {
                 // The warning shows only when the count is exactly 6 and started equals BDAAA. Once the
@@ -486,9 +484,7 @@ namespace BelmeRix {
                 if (started == BDAAA && fu.Items.Count == 6 && MessageBox.Show("You have already added 6 keywords and on adding more keywords software can go out of memory during crawling. Do you still want to add more keyword?", @"Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No) {
                     break;
                 }
-                // Split is on '\n' only, so text pasted with Windows line breaks keeps a trailing
-                // '\r' on every keyword but the last.
-                existing = fu.FindItemWithText(keyword);
+                existing = FindItemWithWholeText(fu, keyword);
                 if (existing == null || !fu.Items.Contains(existing)) {
                     fu.Items.Add(new ListViewItem(keyword));
                 } else {

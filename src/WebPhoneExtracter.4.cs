@@ -510,6 +510,15 @@ namespace BelmeRix
             OnPaintBackground(e);
         }
 
+        /// <summary>
+        /// The item whose text is the whole text, case ignored; FindItemWithText(text) alone also
+        /// takes an item that only starts with it. Mono throws for a start index in an empty list.
+        /// </summary>
+        private static ListViewItem FindItemWithWholeText(ListView list, string text)
+        {
+            return list.Items.Count > 0 ? list.FindItemWithText(text, true, 0, false) : null;
+        }
+
         private void listViewKeyDown(object sender, KeyEventArgs e)
         {
 
@@ -651,7 +660,7 @@ namespace BelmeRix
             {
                 try
                 {
-                    var item = fi.FindItemWithText(file);
+                    var item = FindItemWithWholeText(fi, file);
                     // A file is added only if it is not listed yet. Duplicates are reported, not
                     // added.
                     if (item == null || !fi.Items.Contains(item))

@@ -353,10 +353,8 @@ namespace BelmeRix
                                 case 0:
                                     // Keywords already present, or made only of blanks, are
                                     // skipped, so loading twice adds no duplicates.
-                                    // FindItemWithText matches by prefix, so a keyword that starts
-                                    // an existing one is treated as present.
                                     var lines = from lkeyword in stringSplitResult
-                                                let item = fu.FindItemWithText(lkeyword)
+                                                let item = FindItemWithWholeText(fu, lkeyword)
                                                 where item == null || !fu.Items.Contains(item)
                                                 select lkeyword into lkeyword where lkeyword.Trim().Length > 0 select lkeyword;
                                     foreach (var lkeyword in lines)
@@ -378,7 +376,7 @@ namespace BelmeRix
                                                           Regex.Match(completeUrl.Trim(),
                                                               @"(http|ftp|https):\/\/[\w\-_]+(\.[\w\-_]+)+([\w\-\.,@?^=%&amp;:/~\+#]*[\w\-\@?^=%&amp;/~\+#])?")
                                                               .Success
-                                                      let item = fn.FindItemWithText(completeUrl.Trim())
+                                                      let item = FindItemWithWholeText(fn, completeUrl.Trim())
                                                       where
                                                           item == null ||
                                                           !fn.Items.Contains(item)
@@ -545,7 +543,7 @@ namespace BelmeRix
                         return;
                     }
                 }
-                var item = fu.FindItemWithText(k);
+                var item = FindItemWithWholeText(fu, k);
                 if (item == null || !fu.Items.Contains(item))
                 {
                     fu.Items.Add(new ListViewItem(k));

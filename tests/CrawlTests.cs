@@ -128,8 +128,8 @@ namespace WebPhoneExtracter.Tests
             var form = Open(1);
             string host = "127.0.0.1:" + new Uri(server.BaseUrl).Port;
             AddWebsites(form, host + "/a.html\nhttps://www.example.org/x bad_host");
-            AddWebsites(form, "http://" + host + "/a.html skipped..");
-            Assert.Equal(new[] { server.BaseUrl + "a.html", "https://www.example.org/x" }, App.Get<ListView>(form, "fn").Items.Cast<ListViewItem>().Select(i => i.Text));
+            AddWebsites(form, "http://" + host + "/a.html skipped.. " + host + "/a.htm");   // a.htm only starts a listed address
+            Assert.Equal(new[] { server.BaseUrl + "a.html", "https://www.example.org/x", server.BaseUrl + "a.htm" }, App.Get<ListView>(form, "fn").Items.Cast<ListViewItem>().Select(i => i.Text));
             Assert.Equal(new[] { "URL is not valid: bad_host", "Item already exists in list:http://" + host + "/a.html" }, App.Messages);
             Assert.Equal("", App.Get<TextBox>(form, "fl").Text);
             App.Close(form);

@@ -136,7 +136,7 @@ namespace WebPhoneExtracter.Tests
         public void AdvancedKeywordsAddsTheKeywordsTheDialogBuilds()
         {
             var form = App.Start();
-            AddKeywords(form, "\"dentist\" site:example.com -jobs");
+            AddKeywords(form, "\"dentist\" site:example.com -jobs\n\"lawyer\" site:example.com -jobs -tax");
             OnDialog<AdvanceSearch>(d =>
             {
                 App.Get<TextBox>(d, "txtWords").Text = "dentist\nlawyer";
@@ -146,7 +146,8 @@ namespace WebPhoneExtracter.Tests
                 App.Click(d, "btnOK_Click");
             });
             App.Click(form, "od");
-            Assert.Equal(new[] { "\"dentist\" site:example.com -jobs", "\"lawyer\" site:example.com -jobs" }, Texts(Keywords(form)));
+            // The second is the start of a listed keyword, not the same keyword.
+            Assert.Equal(new[] { "\"dentist\" site:example.com -jobs", "\"lawyer\" site:example.com -jobs -tax", "\"lawyer\" site:example.com -jobs" }, Texts(Keywords(form)));
             Assert.Equal(new[] { "Item already exists in keywords list." }, App.Messages);
             App.Close(form);
         }
