@@ -528,7 +528,8 @@ namespace BelmeRix
                 ListView.SelectedListViewItemCollection blah = ((ListView)sender).SelectedItems;
                 var ien = blah.Cast<ListViewItem>();
                 string retString = ien.Aggregate("", (current, item) => current + (item.Text + Environment.NewLine));
-                Clipboard.SetText(retString);
+                if (retString.Length > 0)
+                    Clipboard.SetText(retString);
                 return;
             }
 

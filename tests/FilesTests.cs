@@ -135,6 +135,7 @@ namespace WebPhoneExtracter.Tests
             App.Get<TabControl>(form, "fy").SelectedIndex = 2;
             var fi = App.Get<ListView>(form, "fi");
             foreach (var name in new[] { "/tmp/one.txt", "/tmp/two.txt", "/tmp/three.txt" }) fi.Items.Add(name);
+            App.Call(form, "listViewKeyDown", fi, new KeyEventArgs(Keys.Control | Keys.C));   // nothing selected: nothing to copy
             fi.Items[0].Selected = true;
             fi.Items[2].Selected = true;
             App.Call(form, "listViewKeyDown", fi, new KeyEventArgs(Keys.Control | Keys.C));
