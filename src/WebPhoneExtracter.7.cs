@@ -198,7 +198,16 @@ namespace BelmeRix
             {
                 // With isUnicode the file is written as UTF-8 with a byte order mark. Otherwise
                 // the plain StreamWriter is used, which writes UTF-8 without one.
-                StreamWriter streamWriter = saveOptions.isUnicode ? new StreamWriter(File.Open(f.FileName, FileMode.Create), Encoding.UTF8) : new StreamWriter(File.Open(f.FileName, FileMode.Create));
+                StreamWriter streamWriter;
+                try
+                {
+                    streamWriter = saveOptions.isUnicode ? new StreamWriter(File.Open(f.FileName, FileMode.Create), Encoding.UTF8) : new StreamWriter(File.Open(f.FileName, FileMode.Create));
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                    return;
+                }
             
            
             try

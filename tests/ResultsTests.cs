@@ -194,6 +194,16 @@ namespace WebPhoneExtracter.Tests
             App.Close(form);
         }
 
+        [Fact]
+        public void ExportToAFolderThatTakesNoFilesSaysWhy()
+        {
+            var form = Fill(registered: true);
+            AnswerExport("/proc/results.csv");
+            App.Click(form, "lblRegistration_Click");
+            Assert.Equal(new[] { "Could not find file \"/proc/results.csv\"" }, App.Messages);
+            App.Close(form);
+        }
+
         [Theory]
         [InlineData("csv", false, true, false, false, true, "Phone Number|+442079460102")]
         [InlineData("csv", true, false, true, false, false, "Sr#,Page Title|1,Acme; Ltd")]
