@@ -770,33 +770,41 @@ namespace BelmeRix
                     if (!File.Exists(path))
                         continue;
 
-                    if (this.fg.Checked)
+                    // A file that cannot be read, such as one locked by another program or
+                    // without read permission, is skipped like a missing one.
+                    try
                     {
-                        string temp = "";
-                        int _strips = 0;
-
-                        // In line mode the file is sent in chunks. Because of the post-increment,
-                        // a chunk is sent on the line where the count was 1001, so each full chunk
-                        // holds 1002 lines. The remainder is sent after the loop.
-                        foreach(string line in File.ReadLines(path)) 
+                        if (this.fg.Checked)
                         {
-                            if(_strips++>1000)
+                            string temp = "";
+                            int _strips = 0;
+
+                            // In line mode the file is sent in chunks. Because of the post-increment,
+                            // a chunk is sent on the line where the count was 1001, so each full chunk
+                            // holds 1002 lines. The remainder is sent after the loop.
+                            foreach(string line in File.ReadLines(path)) 
                             {
-                                temp = temp + line + Environment.NewLine;
+                                if(_strips++>1000)
+                                {
+                                    temp = temp + line + Environment.NewLine;
+                                    GetData(temp,"");
+                                    temp = "";
+                                    _strips = 0;
+                                }
+                                else
+                                {
+                                    temp = temp + line + Environment.NewLine;
+                                }
+                            }
+                            if (temp.Length > 0)
                                 GetData(temp,"");
-                                temp = "";
-                                _strips = 0;
-                            }
-                            else
-                            {
-                                temp = temp + line + Environment.NewLine;
-                            }
                         }
-                        if (temp.Length > 0)
-                            GetData(temp,"");
+                        else
+                            GetData(File.ReadAllText(path),"");
                     }
-                    else
-                        GetData(File.ReadAllText(path),"");
+                    catch (Exception)
+                    {
+                    }
                 }
                 dataGridView1.Invoke((MethodInvoker)delegate
                 {

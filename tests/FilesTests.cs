@@ -148,7 +148,7 @@ namespace WebPhoneExtracter.Tests
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
-        public void StartExtractsEveryListedFileWholeOrLineByLineSkipsAGoneFileAndEnds(bool lineByLine)
+        public void StartExtractsEveryListedFileWholeOrLineByLineSkipsAGoneOrLockedFileAndEnds(bool lineByLine)
         {
             var form = App.Start();
             string dir = FilesRun.Folder();
@@ -158,10 +158,14 @@ namespace WebPhoneExtracter.Tests
             string gone = Path.Combine(dir, "gone.txt");
             File.WriteAllText(gone, "Call 0999 496 0999 now");
             files.Insert(2, gone);
+            string locked = Path.Combine(dir, "locked.txt");
+            File.WriteAllText(locked, "Call 0999 496 0998 now");
+            files.Insert(1, locked);
             FilesRun.Add(form, files.ToArray());
             File.Delete(gone);
 
-            FilesRun.Start(form, lineByLine);
+            using (File.Open(locked, FileMode.Open, FileAccess.ReadWrite, FileShare.None))   // held by another program
+                FilesRun.Start(form, lineByLine);
 
             Assert.Equal(written.Select(n => Regex.Replace(n, "[^0-9+-]", "")).OrderBy(n => n), FilesRun.Numbers(form));
             var rows = App.Rows(form);
