@@ -647,7 +647,9 @@ namespace BelmeRix
             }
             catch (Exception ex)
             {
+                // The dialog stays open, so the box can be corrected and applied again.
                 MessageBox.Show(ex.Message);
+                return;
             }
 
             Close();
@@ -1052,7 +1054,7 @@ namespace BelmeRix
                     return;
 
                 var pf = File.ReadAllLines("PhoneFilters.dat");
-                foreach (var i in pf)
+                foreach (var i in pf.Where(line => line.Trim().Length > 0))
                 {
                     TxtBoxRegex.AppendText(i + "\r\n");
                 }

@@ -563,9 +563,9 @@ namespace BelmeRix
             {
                 case 0:
                     var location = B20AA.Location;
-                    // B20AA moves up or down 10 pixels only when its new Y position would stay at
-                    // or below ij.
-                    if (location.Y - 10 <= ij) location.Y = location.Y - 10;
+                    // B20AA sits at ij - 10 on this tab and at ij on tabs 1 and 3, and moves up or
+                    // down 10 pixels only when it is not there yet.
+                    if (location.Y >= ij) location.Y = location.Y - 10;
                     B20AA.Location = location;
                     B20AA.Visible = true;
                     SetRadioButtonVisibility(false);

@@ -493,9 +493,12 @@ namespace BelmeRix
             objHelp.ShowDialog();
         }
 
+        /// <summary>The help icon's tooltip, made at the first hover and kept for the next ones.</summary>
+        private ToolTip helpToolTip;
+
         private void ob(object sender, EventArgs e)
         {            
-            ToolTip newHelpToolTip = new ToolTip();
+            ToolTip newHelpToolTip = helpToolTip ?? (helpToolTip = new ToolTip());
             newHelpToolTip.BackColor = Color.DarkOrange;
             newHelpToolTip.IsBalloon = true;
             newHelpToolTip.SetToolTip(this.gz, "Click to see how to add result-oriented keywords like google search operators?");
