@@ -239,7 +239,7 @@ namespace WebPhoneExtracter.Tests
             App.Click(form, handler);
             Assert.Equal("Bing Search Section", shownName);
             Assert.Equal("http://127.0.0.1:1/search?q=%search%", Engines(form).Items[2].SubItems[2].Text);
-            Assert.Equal("International", Engines(form).Items[2].SubItems[1].Text.TrimEnd('\0'));
+            Assert.Equal("International", Engines(form).Items[2].SubItems[1].Text);
             App.Close(form);
         }
 
