@@ -68,7 +68,7 @@ namespace WebPhoneExtracter.Tests
         {
             string file = Path.Combine(Bin, "opened.txt");
             App.Pump(() => File.Exists(file) && File.ReadAllLines(file).Length >= count, 5000);
-            return File.Exists(file) ? File.ReadAllLines(file) : new string[0];
+            return File.Exists(file) ? File.ReadAllLines(file).OrderBy(l => l, StringComparer.Ordinal).ToArray() : new string[0];   // each viewer starts on its own, in any order
         }
 
         [Theory]
@@ -169,7 +169,7 @@ namespace WebPhoneExtracter.Tests
             App.Click(form, "nx");
             App.Click(form, "CBAA1");
             Assert.Equal(registered ? 2 : 4, App.Messages.Count(m => m.StartsWith(refusal)));
-            Assert.Equal(registered ? new[] { "log.txt", Nu("LinksProcessed.dat"), Nu("UnprocesssedLinks.dat") } : new[] { "log.txt" }, Opened(registered ? 3 : 2));
+            Assert.Equal(registered ? new[] { Nu("LinksProcessed.dat"), Nu("UnprocesssedLinks.dat"), "log.txt" } : new[] { "log.txt" }, Opened(registered ? 3 : 2));
             File.Delete("log.txt");
             App.Close(form);
         }
